@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
-using GMap.NET;
-using GMap.NET.WindowsForms;
-using GMap.NET.WindowsForms.Markers;
 
 
 namespace recrruit2

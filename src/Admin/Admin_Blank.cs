@@ -94,7 +94,7 @@ namespace recrruit2.Admin
                 XPdfFontOptions options = new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Always);
                 // Unicode encoding with embedded font so that Cyrillic text renders in the saved
                 // file.
-                XFont font = new XFont("Times New Roman", 10, XFontStyle.Bold, options);
+                XFont font = new XFont("Times New Roman", 10, XFontStyleEx.Bold, options);
                 //Основная информация
                 DbConnection db = new DbConnection();
                 var select = new MySqlCommand("SELECT * FROM Recruits WHERE id = @id", db.GetConnection());
@@ -217,7 +217,7 @@ namespace recrruit2.Admin
             {
                 //Шрифт
                 XPdfFontOptions options = new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode, PdfSharp.Pdf.PdfFontEmbedding.Always);
-                XFont font = new XFont("Times New Roman", 10, XFontStyle.Bold, options);
+                XFont font = new XFont("Times New Roman", 10, XFontStyleEx.Bold, options);
 
                 //Основная информация
                 DbConnection db = new DbConnection();

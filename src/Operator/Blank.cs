@@ -97,7 +97,7 @@ namespace recrruit2.Operator
             try
             {
                 XPdfFontOptions options = new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default);
-                XFont font = new XFont("Times New Roman", 10, XFontStyle.Bold, options);
+                XFont font = new XFont("Times New Roman", 10, XFontStyleEx.Bold, options);
 
                 DbConnection conn = new DbConnection();
                 MySqlCommand command = new MySqlCommand("SELECT * FROM Recruits WHERE id = @id", conn.GetConnection());
@@ -197,7 +197,7 @@ namespace recrruit2.Operator
             try
             {
                 XPdfFontOptions options = new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default);
-                XFont font = new XFont("Times New Roman", 10, XFontStyle.Bold, options);
+                XFont font = new XFont("Times New Roman", 10, XFontStyleEx.Bold, options);
 
                 DbConnection conn = new DbConnection();
                 // Page two repeats the same three relatives in the same order. Its blocks start at
