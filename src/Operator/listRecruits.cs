@@ -356,9 +356,11 @@ namespace recrruit2.Operator
         {
             try
             {
-                // Set before searching so the arrows switch to result mode. It stays set even when
-                // nothing is found.
-                press = true;
+                // Cleared before searching; text_chang sets it once a result is on screen, so a
+                // search that finds nothing leaves the arrows on the table. The position starts
+                // again at result 1.
+                press = false;
+                id = 1;
                 newSerach_list.Clear();
 
                 // An empty category with non-empty text: a plain text search. The placeholder also
@@ -388,9 +390,9 @@ namespace recrruit2.Operator
                             }
                             catch (IndexOutOfRangeException)
                             {
-                                // Execution goes on after this message, so the query below still
-                                // runs.
+                                // Nothing is searched after this message.
                                 MessageBox.Show("Неверный формат ФИО");
+                                return;
                             }
 
                             // Exact match on all three parts, so a partial name finds nothing.
@@ -572,6 +574,7 @@ namespace recrruit2.Operator
 
                                 newSerach_list.Add(newPerson);
                             }
+                            pc.Close();
 
                         }
                         db.CloseConnection();
@@ -617,6 +620,7 @@ namespace recrruit2.Operator
 
                                 newSerach_list.Add(newPerson);
                             }
+                            pc.Close();
 
                         }
                         db.CloseConnection();
@@ -659,6 +663,7 @@ namespace recrruit2.Operator
 
                                 newSerach_list.Add(newPerson);
                             }
+                            pc.Close();
 
                         }
                         db.CloseConnection();
@@ -703,6 +708,7 @@ namespace recrruit2.Operator
 
                                 newSerach_list.Add(newPerson);
                             }
+                            pc.Close();
 
                         }
                         db.CloseConnection();
@@ -774,6 +780,7 @@ namespace recrruit2.Operator
 
                                         newSerach_list.Add(newPerson);
                                     }
+                                    pc.Close();
                                 }
                             }
                             db.CloseConnection();
@@ -835,6 +842,7 @@ namespace recrruit2.Operator
 
                                         newSerach_list.Add(newPerson);
                                     }
+                                    pc.Close();
                                 }
                             }
                             db.CloseConnection();
@@ -896,6 +904,7 @@ namespace recrruit2.Operator
 
                                         newSerach_list.Add(newPerson);
                                     }
+                                    pc.Close();
                                 }
                             }
                             db.CloseConnection();
@@ -956,6 +965,7 @@ namespace recrruit2.Operator
 
                                         newSerach_list.Add(newPerson);
                                     }
+                                    pc.Close();
                                 }
                             }
                             db.CloseConnection();
@@ -1004,6 +1014,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1049,6 +1060,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1094,6 +1106,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1138,6 +1151,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1185,6 +1199,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1230,6 +1245,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1275,6 +1291,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1319,6 +1336,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1366,6 +1384,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1411,6 +1430,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1454,6 +1474,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
@@ -1498,6 +1519,7 @@ namespace recrruit2.Operator
 
                                     newSerach_list.Add(newPerson);
                                 }
+                                pc.Close();
                             }
                             db.CloseConnection();
                             if (newSerach_list.Count > 0)
