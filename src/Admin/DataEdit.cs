@@ -85,10 +85,8 @@ namespace recrruit2.Admin
                         try
                         {
                             MySqlCommand query = new MySqlCommand("DELETE FROM Recruits WHERE id = @id", db.GetConnection());
-                            // The id sent is the grid row position plus one, so the third visible
-                            // row (index 2) deletes id 3. The result depends on the grid showing
-                            // rows in id order with no gaps.
-                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Index + 1);
+                            // The id is the one in the current row's first cell.
+                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Cells[0].Value);
                             query.ExecuteNonQuery();
 
                             db.CloseConnection();
@@ -102,7 +100,7 @@ namespace recrruit2.Admin
                         try
                         {
                             MySqlCommand query = new MySqlCommand("DELETE FROM Relatives WHERE id = @id", db.GetConnection());
-                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Index + 1);
+                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Cells[0].Value);
                             query.ExecuteNonQuery();
 
                             db.CloseConnection();
@@ -116,7 +114,7 @@ namespace recrruit2.Admin
                         try
                         {
                             MySqlCommand query = new MySqlCommand("DELETE FROM Med_exam WHERE id = @id", db.GetConnection());
-                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Index + 1);
+                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Cells[0].Value);
                             query.ExecuteNonQuery();
 
                             db.CloseConnection();
@@ -130,7 +128,7 @@ namespace recrruit2.Admin
                         try
                         {
                             MySqlCommand query = new MySqlCommand("DELETE FROM Summons WHERE id = @id", db.GetConnection());
-                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Index + 1);
+                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Cells[0].Value);
                             query.ExecuteNonQuery();
 
                             db.CloseConnection();
@@ -293,16 +291,14 @@ namespace recrruit2.Admin
                 BindingSource bs = new BindingSource();
                 bs.DataSource = ds.Tables[0];
                 // With the placeholder row disabled, Rows.Count equals the number of loaded
-                // records. The save loops and the row-to-id mapping rely on that.
+                // records. The save loops rely on that.
                 dataGridView1.AllowUserToAddRows = false;
                 dataGridView1.DataSource = bs;
                 db.CloseConnection();
 
                 foreach (DataGridViewColumn dr in dataGridView1.Columns)
                 {
-                    // Sorting is switched off so the row order stays as loaded. Saves and deletes
-                    // map a row's position to an id, so a sorted grid would pair rows with the
-                    // wrong records.
+                    // Sorting is switched off so the row order stays as loaded.
                     dr.SortMode = DataGridViewColumnSortMode.NotSortable;
                 }
             }
@@ -342,6 +338,10 @@ namespace recrruit2.Admin
             switch (comboBox1.SelectedIndex)
             {
                 case 0:
+                    // Mono's grid leaves byte[] columns out when it generates them: the photo
+                    // column is put back in its place, so the positions below hold.
+                    if (dataGridView1.Columns.Count == 20)
+                        dataGridView1.Columns.Insert(4, new DataGridViewImageColumn() { DataPropertyName = "Photo" });
                     // Printing (button1) and adding (button7) are enabled only for the recruits
                     // table.
                     button1.Enabled = true;
@@ -570,7 +570,7 @@ namespace recrruit2.Admin
                 case 4:
                     button1.Enabled = false;
                     button1.Enabled = false;
-                    button3.Enabled = true;
+                    button3.Enabled = false;
                     button6.Enabled = true;
                     button7.Enabled = false;
                     comboBox3.Enabled = false;
@@ -2016,13 +2016,12 @@ namespace recrruit2.Admin
                                 {
                                     List<string> app_arr = new List<String>();
                                     app_arr.Add(checkedListBox1.CheckedItems[0].ToString());
-                                    // Returns only the recruits' name columns, not Summons rows.
-                                    // RenameGrid's Summons case then relabels by position.
-                                    String order = "SELECT Recruits.Name, Recruits.Surname, Recruits.Patronymic FROM Recruits WHERE Recruits.Summon = @p0";
+                                    // The ticked values are recruit ids from Summons.Recruit.
+                                    String order = "SELECT * FROM Summons WHERE Summons.Recruit = @p0";
                                     for (int k = 1; k < checkedListBox1.CheckedItems.Count; k++)
                                     {
                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                        order += " OR Recruits.Summon = @p" + k;
+                                        order += " OR Summons.Recruit = @p" + k;
                                     }
                                     MySqlCommand query_0_c = new MySqlCommand(order, db.GetConnection());
                                     AddParameters(query_0_c, app_arr.ToArray());
@@ -2264,9 +2263,9 @@ namespace recrruit2.Admin
         }
 
         /// <summary>
-        /// Save button. It asks for confirmation, then writes every grid row back to the row id
-        /// with the same position plus one. See rewrite for the column-to-field mapping, which is
-        /// the same here.
+        /// Save button. It asks for confirmation, then writes every grid row back to the id in its
+        /// first cell. See rewrite for the column-to-field mapping, which is the same here but
+        /// for Relatives, whose recruit combo is cell 7.
         /// </summary>
         private void button6_Click(object sender, EventArgs e)
         {
@@ -2284,7 +2283,7 @@ namespace recrruit2.Admin
                             {
                                 MySqlCommand query = new MySqlCommand("UPDATE Recruits SET Name = @p0, Surname = @p1, Patronymic = @p2, Pasport_series = @p3, Passport_number = @p4, Place_registration = @p5, Place_living = @p6, Phone_number = @p7, SNILS = @p8, INN = @p9, Place_Study_Work = @p10, Personal_Quality = @p11, Military_Branch = @p12, Relatives = @p13, Results_Medical_Examination = @p14, Summon = @p15, Military_Office = @p16, date_appear_summons = @p17 WHERE id = @id", db.GetConnection());
                                 AddParameters(query, dataGridView1[1, i].Value, dataGridView1[2, i].Value, dataGridView1[3, i].Value, dataGridView1[6, i].Value, dataGridView1[7, i].Value, dataGridView1[8, i].Value, dataGridView1[9, i].Value, dataGridView1[10, i].Value, dataGridView1[11, i].Value, dataGridView1[12, i].Value, dataGridView1[13, i].Value, dataGridView1[14, i].Value, dataGridView1[15, i].Value, dataGridView1[16, i].Value, dataGridView1[17, i].Value, dataGridView1[18, i].Value, dataGridView1[19, i].Value, dataGridView1[20, i].Value);
-                                query.Parameters.AddWithValue("@id", i + 1);
+                                query.Parameters.AddWithValue("@id", dataGridView1[0, i].Value);
                                 query.ExecuteNonQuery();
                             }
                             db.CloseConnection();
@@ -2300,8 +2299,8 @@ namespace recrruit2.Admin
                             for (int i = 0; i <= dataGridView1.Rows.Count - 1; i++)
                             {
                                 MySqlCommand query = new MySqlCommand("UPDATE Relatives SET Recruit_id = @p0, Name = @p1, Surname = @p2, Patronymic = @p3, Degree = @p4, Place_living = @p5, Phone_number = @p6 WHERE id = @id", db.GetConnection());
-                                AddParameters(query, dataGridView1[1, i].Value, dataGridView1[2, i].Value, dataGridView1[3, i].Value, dataGridView1[4, i].Value, dataGridView1[5, i].Value, dataGridView1[6, i].Value, dataGridView1[7, i].Value);
-                                query.Parameters.AddWithValue("@id", i + 1);
+                                AddParameters(query, dataGridView1[7, i].Value, dataGridView1[1, i].Value, dataGridView1[2, i].Value, dataGridView1[3, i].Value, dataGridView1[4, i].Value, dataGridView1[5, i].Value, dataGridView1[6, i].Value);
+                                query.Parameters.AddWithValue("@id", dataGridView1[0, i].Value);
                                 query.ExecuteNonQuery();
                             }
                             db.CloseConnection();
@@ -2318,7 +2317,7 @@ namespace recrruit2.Admin
                             {
                                 MySqlCommand query = new MySqlCommand("UPDATE Med_exam SET Conclusion = @p0, Diagnosis = @p1, LastNameInitials = @p2 WHERE id = @id", db.GetConnection());
                                 AddParameters(query, dataGridView1[1, i].Value, dataGridView1[2, i].Value, dataGridView1[4, i].Value);
-                                query.Parameters.AddWithValue("@id", i + 1);
+                                query.Parameters.AddWithValue("@id", dataGridView1[0, i].Value);
                                 query.ExecuteNonQuery();
                             }
                             db.CloseConnection();
@@ -2335,7 +2334,7 @@ namespace recrruit2.Admin
                             {
                                 MySqlCommand query = new MySqlCommand("UPDATE Summons SET date_send = @p0, date_appear = @p1, purpose = @p2, Recruit = @p3 WHERE id = @id", db.GetConnection());
                                 AddParameters(query, Convert.ToDateTime(dataGridView1[1, i].Value).ToString(), Convert.ToDateTime(dataGridView1[2, i].Value).ToString(), dataGridView1[3, i].Value, dataGridView1[4, i].Value);
-                                query.Parameters.AddWithValue("@id", i + 1);
+                                query.Parameters.AddWithValue("@id", dataGridView1[0, i].Value);
                                 query.ExecuteNonQuery();
                             }
                             db.CloseConnection();
@@ -2352,7 +2351,7 @@ namespace recrruit2.Admin
                             {
                                 MySqlCommand query = new MySqlCommand("UPDATE military_office SET NumberOffice = @p0, Name = @p1, Phone_Number = @p2, Locate = @p3 WHERE id = @id", db.GetConnection());
                                 AddParameters(query, dataGridView1[1, i].Value, dataGridView1[2, i].Value, dataGridView1[3, i].Value, dataGridView1[4, i].Value);
-                                query.Parameters.AddWithValue("@id", i + 1);
+                                query.Parameters.AddWithValue("@id", dataGridView1[0, i].Value);
                                 query.ExecuteNonQuery();
                             }
                             db.CloseConnection();
@@ -2375,8 +2374,8 @@ namespace recrruit2.Admin
         }
 
         /// <summary>
-        /// Runs after the grid has already removed the row, so CurrentRow points to the row that
-        /// now holds focus.
+        /// Runs after the grid has already removed the row, so the id is read from the removed
+        /// row, not from CurrentRow.
         /// </summary>
         private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
@@ -2389,7 +2388,7 @@ namespace recrruit2.Admin
                         try
                         {
                             MySqlCommand query = new MySqlCommand("DELETE FROM Recruits WHERE id = @id", db.GetConnection());
-                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Index + 1);
+                            query.Parameters.AddWithValue("@id", e.Row.Cells[0].Value);
                             query.ExecuteNonQuery();
 
                             db.CloseConnection();
@@ -2403,7 +2402,7 @@ namespace recrruit2.Admin
                         try
                         {
                             MySqlCommand query = new MySqlCommand("DELETE FROM Relatives WHERE id = @id", db.GetConnection());
-                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Index + 1);
+                            query.Parameters.AddWithValue("@id", e.Row.Cells[0].Value);
                             query.ExecuteNonQuery();
 
                             db.CloseConnection();
@@ -2417,7 +2416,7 @@ namespace recrruit2.Admin
                         try
                         {
                             MySqlCommand query = new MySqlCommand("DELETE FROM Med_exam WHERE id = @id", db.GetConnection());
-                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Index + 1);
+                            query.Parameters.AddWithValue("@id", e.Row.Cells[0].Value);
                             query.ExecuteNonQuery();
 
                             db.CloseConnection();
@@ -2431,7 +2430,7 @@ namespace recrruit2.Admin
                         try
                         {
                             MySqlCommand query = new MySqlCommand("DELETE FROM Summons WHERE id = @id", db.GetConnection());
-                            query.Parameters.AddWithValue("@id", dataGridView1.CurrentRow.Index + 1);
+                            query.Parameters.AddWithValue("@id", e.Row.Cells[0].Value);
                             query.ExecuteNonQuery();
 
                             db.CloseConnection();
@@ -2451,9 +2450,8 @@ namespace recrruit2.Admin
             {
                 if (dataGridView1.SelectedRows != null)
                 {
-                    // Passes the current row position plus one, the same row-to-id rule used by
-                    // save and delete.
-                    Admin_Blank blank = new Admin_Blank(dataGridView1.CurrentRow.Index + 1);
+                    // Passes the id in the current row's first cell, as save and delete use it.
+                    Admin_Blank blank = new Admin_Blank(Convert.ToInt32(dataGridView1.CurrentRow.Cells[0].Value));
                 }
                 else
                 {

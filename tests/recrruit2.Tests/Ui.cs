@@ -34,9 +34,9 @@ namespace recrruit2.Tests
         }
 
         /// <summary>Runs a handler and returns the texts of the message boxes it showed.</summary>
-        public static List<string> Click(object form, string handler, DialogResult answer = DialogResult.OK, EventArgs args = null)
+        public static List<string> Click(object form, string handler, DialogResult answer = DialogResult.OK)
         {
-            return Boxes(() => form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, args ?? EventArgs.Empty }), answer);
+            return Boxes(() => form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty }), answer);
         }
 
         public static List<string> Boxes(Action action, DialogResult answer = DialogResult.OK)
