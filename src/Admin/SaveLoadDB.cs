@@ -76,6 +76,7 @@ namespace recrruit2.Admin
                             };
                             list.Add(user);                            
                         }
+                        db.CloseConnection();
 
                         Users list_users = new Users();
                         list_users.UsersList = list;
@@ -111,6 +112,7 @@ namespace recrruit2.Admin
                             };
                             list_med_examss.Add(med_examss);
                         }
+                        db.CloseConnection();
 
                         Med_exams list_med_exam = new Med_exams();
                         list_med_exam.Med_examsList = list_med_examss;
@@ -143,6 +145,7 @@ namespace recrruit2.Admin
                             };
                             list_military_office.Add(military_offices);
                         }
+                        db.CloseConnection();
 
                         military_offices military_null_pointer_officess = new military_offices();
                         military_null_pointer_officess.Military_officesList = list_military_office;
@@ -191,6 +194,7 @@ namespace recrruit2.Admin
                             };
                             list_recruit.Add(recruits);
                         }
+                        db.CloseConnection();
 
                         Recruits recruit = new Recruits();
                         recruit.RecruitsList = list_recruit;
@@ -226,6 +230,7 @@ namespace recrruit2.Admin
                             };
                             list_relative.Add(relatives);
                         }
+                        db.CloseConnection();
 
                         Relativess relative_summons = new Relativess();
                         relative_summons.RelativessList = list_relative;
@@ -258,6 +263,7 @@ namespace recrruit2.Admin
                             };
                             list_summon.Add(summons);
                         }
+                        db.CloseConnection();
 
                         Summons null_pointer_summon = new Summons();
                         null_pointer_summon.SummonsList = list_summon;
