@@ -57,11 +57,12 @@ namespace recrruit2.Tests
         public void AdminPrintsTheFormOfTheChosenRow()
         {
             Db.Exec("INSERT INTO Staff(Name, Surname, Patronymic, Millitary_Office) VALUES('Игорь', 'Хирургов', 'Олегович', 1)");
+            Db.Exec("DELETE FROM Recruits WHERE id = 1");
             DataEdit edit = new DataEdit();
             edit.Show();
             Ui.Get<ComboBox>(edit, "comboBox1").SelectedIndex = 0;
             DataGridView grid = Ui.Get<DataGridView>(edit, "dataGridView1");
-            grid.CurrentCell = grid[1, 1];
+            grid.CurrentCell = grid[1, 0];
 
             Assert.Single(Ui.Click(edit, "button1_Click"));
             string text = Text("newPdf1.pdf");
