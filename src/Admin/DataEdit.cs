@@ -2333,7 +2333,8 @@ namespace recrruit2.Admin
                             for (int i = 0; i <= dataGridView1.Rows.Count - 1; i++)
                             {
                                 MySqlCommand query = new MySqlCommand("UPDATE Summons SET date_send = @p0, date_appear = @p1, purpose = @p2, Recruit = @p3 WHERE id = @id", db.GetConnection());
-                                AddParameters(query, Convert.ToDateTime(dataGridView1[1, i].Value).ToString(), Convert.ToDateTime(dataGridView1[2, i].Value).ToString(), dataGridView1[3, i].Value, dataGridView1[4, i].Value);
+                                // The dates are sent as yyyy-MM-dd: the culture's date text is refused by DATE columns.
+                                AddParameters(query, Convert.ToDateTime(dataGridView1[1, i].Value).ToString("yyyy-MM-dd"), Convert.ToDateTime(dataGridView1[2, i].Value).ToString("yyyy-MM-dd"), dataGridView1[3, i].Value, dataGridView1[4, i].Value);
                                 query.Parameters.AddWithValue("@id", dataGridView1[0, i].Value);
                                 query.ExecuteNonQuery();
                             }

@@ -110,6 +110,12 @@ namespace recrruit2.Tests
             Assert.Equal(new[] { "Обновить записи?" }, Ui.Click(relatives, "button6_Click"));
             Assert.Equal(new[] { "1 Мария Мать 79990000001", "2 Игорь Отец 79990000002", "3 Анна Мать 79990000003" },
                 Db.Column("SELECT CONCAT_WS(' ', Recruit_id, Name, Degree, Phone_number) FROM Relatives ORDER BY id"));
+
+            DataEdit summons = Table(3);
+            Grid(summons)[3, 0].Value = "Повторная медкомиссия";
+            Assert.Equal(new[] { "Обновить записи?" }, Ui.Click(summons, "button6_Click"));
+            Assert.Equal(new[] { "2024-04-01 2024-04-10 Повторная медкомиссия 1", "2024-05-01 2024-05-10 Отправка 3" },
+                Db.Column("SELECT CONCAT_WS(' ', date_send, date_appear, purpose, Recruit) FROM Summons ORDER BY id"));
         }
 
         [Fact]
