@@ -23,11 +23,6 @@ namespace recrruit2.Tests
             return (T)form.GetType().GetField(field, Any).GetValue(form);
         }
 
-        public static void Set(object form, string field, object value)
-        {
-            form.GetType().GetField(field, Any).SetValue(form, value);
-        }
-
         public static void Text(object form, string control, string text)
         {
             Get<Control>(form, control).Text = text;
