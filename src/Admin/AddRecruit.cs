@@ -54,7 +54,8 @@ namespace recrruit2.Admin
         private PictureBox photoBox;
         private Button button1;
         private Button button2;
-        private OpenFileDialog openFileDialog1;        private System.ComponentModel.IContainer components = null;
+        private OpenFileDialog openFileDialog1;
+        private System.ComponentModel.IContainer components = null;
 
         private DbConnection db = new DbConnection();
         private SomeClasses sc = new SomeClasses();

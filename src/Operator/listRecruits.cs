@@ -1815,14 +1815,23 @@ namespace recrruit2.Operator
         }
 
         /// <summary>
-        /// Opens the questionnaire with the number before "/" in the counter label. In table mode
-        /// that is the record id. After a search it is the position within the results. A Blank is
-        /// constructed here and nothing else is done with it in this method.
+        /// Opens the questionnaire of the recruit shown. In table mode the id is the number before
+        /// "/" in the counter label. After a search it is read by the shown result's passport. A
+        /// Blank is constructed here and nothing else is done with it in this method.
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
             string id_label = label11.Text;
             string[] output_id_label = id_label.Split(new char[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            // A search result shows its position in the label, so its Recruits id is read by passport.
+            if ((comboBox1.Text != "" || textBox1.Text != "") && press)
+            {
+                MySqlCommand command = new MySqlCommand("SELECT id FROM Recruits WHERE Pasport_series = @series AND Passport_number = @number LIMIT 1", db.GetConnection());
+                command.Parameters.AddWithValue("@series", newSerach_list[id - 1].Pasport_series);
+                command.Parameters.AddWithValue("@number", newSerach_list[id - 1].Passport_number);
+                output_id_label[0] = Convert.ToString(command.ExecuteScalar());
+                db.CloseConnection();
+            }
             Blank blank = new Blank(Convert.ToString(output_id_label[0]));
         }
 

@@ -54,6 +54,21 @@ namespace recrruit2.Tests
         }
 
         [Fact]
+        public void OperatorPrintsTheQuestionnaireOfTheSearchResultShown()
+        {
+            Db.Recruit("Волков", "Руслан", "Петрович", series: "4503");
+            listRecruits list = new listRecruits();
+            Ui.Get<ComboBox>(list, "comboBox2").SelectedIndex = 0;
+            Ui.Text(list, "textBox1", "Волков Руслан Петрович");
+            Ui.Click(list, "button1_Click");
+
+            Assert.Single(Ui.Click(list, "button2_Click"));
+            string text = Text("newPdf.pdf");
+            Assert.Contains("Волков Руслан Петрович", text);
+            Assert.DoesNotContain("Иванов", text);
+        }
+
+        [Fact]
         public void AdminPrintsTheFormOfTheChosenRow()
         {
             Db.Exec("INSERT INTO Staff(Name, Surname, Patronymic, Millitary_Office) VALUES('Игорь', 'Хирургов', 'Олегович', 1)");
