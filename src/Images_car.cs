@@ -115,8 +115,8 @@ namespace recrruit2
                     {
                         MessageBox.Show("Капча введена верно");
                         List<string> test_list = new List<string>();
-                        // Disabled while checking; it is enabled again only for the "account not
-                        // found" path, so after a wrong password the button stays off.
+                        // Disabled while checking; it is enabled again when the check ends without
+                        // signing in (a wrong password, an unknown account or an error).
                         Capcha_Confirm.Enabled = false;
                         // Users stores e-mails hashed, so the typed e-mail is hashed with the same
                         // function before comparing.
@@ -172,6 +172,8 @@ namespace recrruit2
                                         flag = false;
                                         MessageBox.Show("Пароль введены не верно");
                                         count++;
+                                        db.CloseConnection();
+                                        Capcha_Confirm.Enabled = true;
                                         break;
                                     }
                                 }
@@ -206,6 +208,8 @@ namespace recrruit2
                     // Database and other errors are shown but do not count as attempts.
                     flag = false;
                     MessageBox.Show(ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    db.CloseConnection();
+                    Capcha_Confirm.Enabled = true;
                 }
             }
             else
@@ -320,6 +324,7 @@ namespace recrruit2
                     Color clr = Color.FromArgb(rnd.Next());                                                 // генерация цвета случайным образом
                     SolidBrush brush = new System.Drawing.SolidBrush(clr);                                  // установка цвета
                     gr.FillRectangle(brush, x, y, 15, 15);                                                  // закраска квадрата с координатами x и y
+                    brush.Dispose();
                 }
             }
 
@@ -332,9 +337,12 @@ namespace recrruit2
                 Color clr = Color.FromArgb(rnd.Next(0, 256), rnd.Next(0, 256), rnd.Next(0, 256));           // установка цвета случайным образом
                 SolidBrush brush = new SolidBrush(clr);                                                     // установка цвета
                 gr.DrawString(chars[i].ToString(), fnt, brush, new Point(xPos, yPos));                      // запись в полотно символов из _code
+                brush.Dispose();
                 // Characters start at x = 20, 50, 80, 110 and 140.
                 xPos += 30;                                                                                 // установление расстояния между символами кода
             }
+            gr.Dispose();
+            fnt.Dispose();
         }
 
 

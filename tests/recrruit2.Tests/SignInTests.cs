@@ -65,18 +65,22 @@ namespace recrruit2.Tests
         }
 
         [Fact]
-        public void WrongPasswordAndUnknownEmailOpenNoMenu()
+        public void WrongPasswordAndUnknownEmailOpenNoMenuAndLeaveTheNextTry()
         {
-            Images_car login = SignIn("admin@recrruit2.local", "wrong", out var shown);
+            Images_car wrong = SignIn("admin@recrruit2.local", "wrong", out var shown);
             Assert.Equal(new[] { "Капча введена верно", "Пароль введены не верно" }, shown);
-            Assert.Equal(1, Ui.Get<int>(login, "count"));
-            Assert.False(Ui.Get<Button>(login, "Capcha_Confirm").Enabled);
+            Assert.Equal(1, Ui.Get<int>(wrong, "count"));
+            Assert.True(Ui.Get<Button>(wrong, "Capcha_Confirm").Enabled);
 
-            login = SignIn("nobody@recrruit2.local", "admin", out shown);
+            Images_car login = SignIn("nobody@recrruit2.local", "admin", out shown);
             Assert.Equal(new[] { "Капча введена верно", "Аккаунта с такими данными не найденно" }, shown);
             Assert.Equal(0, Ui.Get<int>(login, "count"));
             Assert.True(Ui.Get<Button>(login, "Capcha_Confirm").Enabled);
             Assert.Null(Ui.Open<Admin_menu>());
+
+            Ui.Text(wrong, "tPas", "admin");
+            Assert.Equal(new[] { "Капча введена верно" }, Ui.Click(wrong, "Capcha_Confirm_Click"));
+            Assert.NotNull(Ui.Open<Admin_menu>());
         }
     }
 }
