@@ -65,7 +65,7 @@ namespace recrruit2.Operator
                 command.Parameters.AddWithValue("@id", id);
                 MySqlDataReader sv = command.ExecuteReader();
                 // LIMIT 1 means the loop body runs at most once. If id 1 does not exist, the
-                // labels keep their designer text and the date stays at DateTime's default.
+                // labels and the date picker keep their designer values.
                 while (sv.Read())
                 {
                     // Shown as Surname Name Patronymic, so the indexes read 1, 0, 2.
@@ -82,10 +82,9 @@ namespace recrruit2.Operator
                     // The stored phone is shown with a leading "+". The search results in
                     // text_chang show it without one.
                     Phone_number.Text = "+" + sv.GetString(9);
+                    // Set only for a row read: DateTime's default is below the picker's minimum.
+                    dateOfBorn.Value = date;
                 }
-                // The date is applied after the loop, so a missing row leaves the picker at the
-                // default date.
-                dateOfBorn.Value = date;
                 // The picker is disabled so it can only display the date and cannot edit it.
                 dateOfBorn.Enabled = false;
                 // The connection is closed before the next ExecuteReader. One connection cannot
@@ -127,6 +126,7 @@ namespace recrruit2.Operator
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                db.CloseConnection();
             }
         }
 
@@ -242,8 +242,8 @@ namespace recrruit2.Operator
                         Pasport_number.Text = sv.GetString(6) + "" ?? "";
                         label2.Text = sv.GetString(10) + "" ?? "";
                         Phone_number.Text = "+" + sv.GetString(9);
+                        dateOfBorn.Value = date;
                     }
-                    dateOfBorn.Value = date;
                     dateOfBorn.Enabled = false;
                     db.CloseConnection();
 
@@ -253,9 +253,9 @@ namespace recrruit2.Operator
                     }
                 }
 
-                // Runs after the block above, which does not change press. This branch is reached
-                // only when press was true and the first condition failed.
-                if ((comboBox1.Text != "" || textBox1.Text != "") && press)
+                // Runs only when the table branch above did not: press is true and a category or
+                // real search text is present.
+                else if ((comboBox1.Text != "" || textBox1.Text != "") && press)
                 {
                     // Cleared before the call, and text_chang sets it again. This keeps the state
                     // correct if text_chang throws.
@@ -267,6 +267,7 @@ namespace recrruit2.Operator
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                db.CloseConnection();
             }
         }
 
@@ -315,8 +316,8 @@ namespace recrruit2.Operator
                         Pasport_number.Text = sv.GetString(6) + "" ?? "";
                         label2.Text = sv.GetString(10) + "" ?? "";
                         Phone_number.Text = "+" + sv.GetString(9);
+                        dateOfBorn.Value = date;
                     }
-                    dateOfBorn.Value = date;
                     dateOfBorn.Enabled = false;
                     db.CloseConnection();
                 }
@@ -333,6 +334,7 @@ namespace recrruit2.Operator
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                db.CloseConnection();
             }
         }
 

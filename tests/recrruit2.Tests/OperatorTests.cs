@@ -80,6 +80,30 @@ namespace recrruit2.Tests
         }
 
         [Fact]
+        public void BrowsingOverMissingIdsShowsNoErrorAndGoesOn()
+        {
+            Db.Exec("DELETE FROM Recruits WHERE id < 3");
+            listRecruits list = null;
+
+            Assert.Empty(Ui.Boxes(() => list = new listRecruits()));
+            Assert.Equal(4, Ui.Get<ComboBox>(list, "comboBox2").Items.Count);
+            Assert.Empty(Ui.Click(list, "b_next_Click"));
+            Assert.Empty(Ui.Click(list, "b_next_Click"));
+            Assert.Equal("Сидоров Сидор Сидорович 3/3", Shown(list));
+        }
+
+        [Fact]
+        public void APlaceholderAfterASearchStepsTheTableOnly()
+        {
+            listRecruits list = new listRecruits();
+            Search(list, 1, "79994445566");
+            Ui.Get<ComboBox>(list, "comboBox2").SelectedIndex = 0;
+
+            Assert.Empty(Ui.Click(list, "b_next_Click"));
+            Assert.Equal("Петров Пётр Петрович 2/3", Shown(list));
+        }
+
+        [Fact]
         public void AFailedSearchLeavesTheArrowsOnTheTable()
         {
             listRecruits list = new listRecruits();
