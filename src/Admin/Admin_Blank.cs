@@ -45,17 +45,15 @@ namespace recrruit2.Admin
                 DrawFieldsSp(gfxs);
                 DrawImage(gfx);
                 // The file is written to the working directory under a fixed name, so each run
-                // replaces the previous form.
+                // replaces the previous form. A document is saved only once.
                 doc.Save("newPdf1.pdf");
                 // Process.Start opens the file in the program associated with .pdf; the file must
                 // already be saved here or the viewer would find nothing.
                 System.Diagnostics.Process.Start("newPdf1.pdf");
 
-                doc.Save("newPdf1.pdf");
                 using (Spire.Pdf.PdfDocument doc2 = new Spire.Pdf.PdfDocument())
                 {
-                    // Spire loads the saved file again from disk for printing, so the save just
-                    // before must finish first.
+                    // Spire loads the saved file again from disk for printing.
                     doc2.LoadFromFile("newPdf1.pdf");
                     // Prints to the default printer with no dialog.
                     doc2.PrintDocument.Print();
@@ -193,7 +191,7 @@ namespace recrruit2.Admin
                             i++;
                             break;
                         // A fourth and later relative is only counted here; the second page draws
-                        // them again by the same count.
+                        // the fourth to sixth by the same count.
                         default:
                             i++;
                             break;
@@ -225,8 +223,7 @@ namespace recrruit2.Admin
                 //Родители и родственники вторая страница
                 int i = 1;
                 // Runs the same Relatives query as the first page; since rows 1 to 3 go to the
-                // first page, this switch draws those same three rows again at the second page's
-                // positions.
+                // first page, this switch draws rows 4 to 6 at the second page's positions.
                 var select = new MySqlCommand("SELECT * FROM Relatives WHERE Recruit_id = @Recruit_id", db.GetConnection());
                 select.Parameters.AddWithValue("@Recruit_id", returnID());
                 MySqlDataReader myReader = select.ExecuteReader();
@@ -235,7 +232,7 @@ namespace recrruit2.Admin
                 {
                     switch (i)
                     {
-                        case 1:
+                        case 4:
                             //ФИО
                             gfx.DrawString(myReader.GetString(3) + " " + myReader.GetString(2) + " " + myReader.GetString(4), font, XBrushes.Black, 75, 67);
                             //Контактный
@@ -246,7 +243,7 @@ namespace recrruit2.Admin
                             gfx.DrawString(myReader.GetString(7), font, XBrushes.Black, 195, 113);
                             i++;
                             break;
-                        case 2:
+                        case 5:
                             //ФИО
                             gfx.DrawString(myReader.GetString(3) + " " + myReader.GetString(2) + " " + myReader.GetString(4), font, XBrushes.Black, 75, 136);
                             //Контактный
@@ -257,7 +254,7 @@ namespace recrruit2.Admin
                             gfx.DrawString(myReader.GetString(7), font, XBrushes.Black, 195, 182);
                             i++;
                             break;
-                        case 3:
+                        case 6:
                             //ФИО
                             gfx.DrawString(myReader.GetString(3) + " " + myReader.GetString(2) + " " + myReader.GetString(4), font, XBrushes.Black, 75, 205);
                             //Контактный
@@ -303,11 +300,11 @@ namespace recrruit2.Admin
                 while (myReader.Read())
                 {
                     //Место проживания
-                    gfx.DrawString(myReader.GetString(4) ?? "", font, XBrushes.Black, 112, 321);
+                    gfx.DrawString(myReader[4].ToString(), font, XBrushes.Black, 112, 321);
                     //Годность
-                    gfx.DrawString(myReader.GetString(2) ?? "", font, XBrushes.Black, 91, 344);
+                    gfx.DrawString(myReader[2].ToString(), font, XBrushes.Black, 91, 344);
                     //Категория
-                    gfx.DrawString(myReader.GetString(1) ?? "", font, XBrushes.Black, 114, 367);
+                    gfx.DrawString(myReader[1].ToString(), font, XBrushes.Black, 114, 367);
                     //Дата прохождения
                     gfx.DrawString(string.Format($"{Convert.ToDateTime(myReader[3]).Day}"), font, XBrushes.Black, 139, 392);
                     gfx.DrawString(string.Format($"{Convert.ToDateTime(myReader[3]).Month}"), font, XBrushes.Black, 161, 392);
@@ -341,7 +338,7 @@ namespace recrruit2.Admin
                     //Срочник
                     gfx.DrawString(some ?? "", font, XBrushes.Black, 144, 507);
                     //Вызывной пункт
-                    gfx.DrawString(myReader.GetString(3) ?? "", font, XBrushes.Black, 112, 530);
+                    gfx.DrawString(myReader[3].ToString(), font, XBrushes.Black, 112, 530);
                 }
                 db.CloseConnection();
 
@@ -367,7 +364,7 @@ namespace recrruit2.Admin
                 {
                     //Кабинет-номер
                     gfx.DrawString(string.Format($"{myReader.GetInt32(1)}"), font, XBrushes.Black, 89, 600);
-                    gfx.DrawString(myReader.GetString(2) ?? "", font, XBrushes.Black, 100, 624);
+                    gfx.DrawString(myReader[2].ToString(), font, XBrushes.Black, 100, 624);
                     //На врача
                     gfx.DrawString(place_of_appearance, font, XBrushes.Black, 201, 646);
                 }

@@ -61,13 +61,12 @@ namespace recrruit2.Operator
 
 
                 // The form is saved before Process.Start, because the viewer opens whatever file
-                // is on disk at that moment.
+                // is on disk at that moment. A document is saved only once.
                 outputDocument.Save("newPdf.pdf");
+                // Printing loads this copy, which is separate from the file handed to the viewer,
+                // so it is made before the viewer can hold that file.
+                File.Copy("newPdf.pdf", "newPdf1.pdf", true);
                 Process.Start("newPdf.pdf");
-                outputDocument.Save("newPdf.pdf");
-                // Printing loads this second copy, which is separate from the file handed to the
-                // viewer.
-                outputDocument.Save("newPdf1.pdf");
 
                 using (Spire.Pdf.PdfDocument pdf_r = new Spire.Pdf.PdfDocument())
                 {
@@ -177,7 +176,7 @@ namespace recrruit2.Operator
                             gfx.DrawString(reader.GetString(7), font, XBrushes.Black, 195, 740); // Местро работы родственника
                             i += 1;
                             break;
-                        // Any relative after the third is read but not drawn on this page.
+                        // Any relative after the third is left to page two.
                         default:
                             i += 1;
                             break;
@@ -200,8 +199,8 @@ namespace recrruit2.Operator
                 XFont font = new XFont("Times New Roman", 10, XFontStyleEx.Bold, options);
 
                 DbConnection conn = new DbConnection();
-                // Page two repeats the same three relatives in the same order. Its blocks start at
-                // y = 67 and are 69 points apart (67, 136, 205).
+                // Page two takes the fourth to sixth relatives, in the same order. Its blocks start
+                // at y = 67 and are 69 points apart (67, 136, 205).
                 int i = 1;
 
                 MySqlCommand command = new MySqlCommand("SELECT * FROM Relatives WHERE Recruit_id = @Recruit_id", conn.GetConnection());
@@ -214,21 +213,21 @@ namespace recrruit2.Operator
                 {
                     switch (i)
                     {
-                        case 1:
+                        case 4:
                             gfx.DrawString(reader.GetString(3) + " " + reader.GetString(2) + " " + reader.GetString(4), font, XBrushes.Black, 75, 67); // ФИО родственника
                             gfx.DrawString(reader.GetString(5), font, XBrushes.Black ,455, 67); // Дата рождения родственника
                             gfx.DrawString(reader.GetString(6), font, XBrushes.Black, 106, 90); // Местро рождения родственника
                             gfx.DrawString(reader.GetString(7), font, XBrushes.Black, 195, 113); // Местро работы родственника
                             i += 1;
                             break;
-                        case 2:
+                        case 5:
                             gfx.DrawString(reader.GetString(3) + " " + reader.GetString(2) + " " + reader.GetString(4), font, XBrushes.Black, 75, 136); // ФИО родственника
                             gfx.DrawString(reader.GetString(5), font, XBrushes.Black, 455, 136); // Дата рождения родственника
                             gfx.DrawString(reader.GetString(6), font, XBrushes.Black, 106, 159); // Местро рождения родственника
                             gfx.DrawString(reader.GetString(7), font, XBrushes.Black, 195, 182); // Местро работы родственника
                             i += 1;
                             break;
-                        case 3:
+                        case 6:
                             gfx.DrawString(reader.GetString(3) + " " + reader.GetString(2) + " " + reader.GetString(4), font, XBrushes.Black, 75, 205); // ФИО родственника
                             gfx.DrawString(reader.GetString(5), font, XBrushes.Black, 455, 205); // Дата рождения родственника
                             gfx.DrawString(reader.GetString(6), font, XBrushes.Black, 106, 228); // Местро рождения родственника

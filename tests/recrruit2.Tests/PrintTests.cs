@@ -27,7 +27,8 @@ namespace recrruit2.Tests
             Db.Exec("INSERT INTO military_office(NumberOffice, Name, Phone_Number, Locate) VALUES(12, 'Центральный', '74950000000', 'Москва')");
             Db.Recruit("Иванов", "Иван", "Иванович");
             Db.Recruit("Петров", "Пётр", "Петрович", medExam: 1, office: 1);
-            Db.Exec("INSERT INTO Relatives(Recruit_id, Name, Surname, Patronymic, Degree, Place_living, Phone_number) VALUES(2, 'Олег', 'Петров', 'Ильич', 'Отец', 'Тверь', '79990000002')");
+            Db.Exec("INSERT INTO Relatives(Recruit_id, Name, Surname, Patronymic, Degree, Place_living, Phone_number) VALUES(2, 'Олег', 'Петров', 'Ильич', 'Отец', 'Тверь', '79990000002')," +
+                    "(2, 'Анна', 'Петрова', 'Сергеевна', 'Мать', 'Тверь', '79990000003'), (2, 'Игорь', 'Петров', 'Олегович', 'Брат', 'Тверь', '79990000004'), (2, 'Вера', 'Петрова', 'Олеговна', 'Сестра', 'Тверь', '79990000005')");
             Db.Exec("INSERT INTO Summons(date_send, date_appear, purpose, Recruit) VALUES('2024-05-01', '2024-05-10', 'Отправка', 2)");
         }
 
@@ -50,7 +51,11 @@ namespace recrruit2.Tests
             string text = Text("newPdf.pdf");
             Assert.Contains("Петров Пётр Петрович", text);
             Assert.Contains("Петров Олег Ильич", text);
+            // The fourth relative goes to page two.
+            Assert.Contains("Петрова Вера Олеговна", text);
             Assert.DoesNotContain("Иванов", text);
+            // The print copy is written before the viewer is asked to open the form.
+            Assert.Equal(File.ReadAllBytes("newPdf.pdf"), File.ReadAllBytes("newPdf1.pdf"));
         }
 
         [Fact]
@@ -84,6 +89,7 @@ namespace recrruit2.Tests
             Assert.Contains("Петров Пётр Петрович", text);
             Assert.Contains("Здоров", text);
             Assert.Contains("Хирургов Игорь Олегович", text);
+            Assert.Contains("Петрова Вера Олеговна", text);
         }
     }
 }
