@@ -478,7 +478,7 @@ namespace recrruit2.Admin
                     dataGridView1.Columns[4].HeaderText = "Отчество";
                     dataGridView1.Columns[5].HeaderText = "Степень родства";
                     dataGridView1.Columns[6].HeaderText = "Место проживания";
-                    dataGridView1.Columns[7].HeaderText = "Номер паспорта";
+                    dataGridView1.Columns[7].HeaderText = "Номер телефона";
                     dataGridView1.Columns.RemoveAt(1);
                     // The recruit-id combo column is appended last, at index 7. It is filled from
                     // Relatives column 1 (Recruit_id) below.
@@ -720,7 +720,8 @@ namespace recrruit2.Admin
                                 {
 
                                     // GetString throws on a NULL value. The outer catch then shows
-                                    // the error, and the list holds only the values read so far.
+                                    // the error and closes the reader, and the list holds only the
+                                    // values read so far.
                                     int index = checkedListBox1.FindStringExact(reader_rec_b.GetString(0));
 
                                     if (index == -1)
@@ -947,6 +948,7 @@ namespace recrruit2.Admin
             }
             catch(Exception ex){
                 MessageBox.Show(ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                db.CloseConnection();
             }
             
         }
@@ -981,14 +983,15 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Name = @Name AND Surname = @Surname AND Patronymic = @Patronymic";
-                                                    MySqlCommand query_0_a = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        // Checked values are appended to `order`, but the
-                                                        // command text was already taken on the line above.
-                                                        order += " AND Date_of_born LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        // The command is built after the loop, so each
+                                                        // checked value is one of its parameters.
+                                                        order += " AND Date_of_born LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_0_a = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_0_a, app_arr.ToArray());
 
                                                     string buffer = textBox1.Text;
                                                     if (buffer.Contains(' '))
@@ -1032,12 +1035,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Name = @Name AND Surname = @Surname AND Patronymic = @Patronymic";
-                                                    MySqlCommand query_0_b = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Place_Study_Work LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Place_Study_Work LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_0_b = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_0_b, app_arr.ToArray());
 
                                                     string buffer_1 = textBox1.Text;
                                                     if (buffer_1.Contains(' '))
@@ -1077,12 +1081,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Name = @Name AND Surname = @Surname AND Patronymic = @Patronymic";
-                                                    MySqlCommand query_0_c = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Place_living LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Place_living LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_0_c = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_0_c, app_arr.ToArray());
 
                                                     string buffer_2 = textBox1.Text;
                                                     if (buffer_2.Contains(' '))
@@ -1122,12 +1127,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.Name = @Name AND Recruits.Surname = @Surname AND Recruits.Patronymic = @Patronymic";
-                                                    MySqlCommand query_0_d = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Recruits.Summon IN (SELECT Summons.id FROM Summons WHERE Summons.date_appear = " + app_arr[k] + ")";
+                                                        order += " AND Recruits.Summon IN (SELECT Summons.id FROM Summons WHERE Summons.date_appear = @p" + k + ")";
                                                     }
+                                                    MySqlCommand query_0_d = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_0_d, app_arr.ToArray());
 
                                                     string buffer_3 = textBox1.Text;
                                                     if (buffer_3.Contains(' '))
@@ -1172,12 +1178,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.Phone_number = @Phone_number";
-                                                    MySqlCommand query_1_a = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Date_of_born LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Date_of_born LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_1_a = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_1_a, app_arr.ToArray());
                                                     // Phone number must match the stored value exactly.
                                                     // The box accepts up to 11 digits.
                                                     query_1_a.Parameters.AddWithValue("@Phone_number", textBox1.Text);
@@ -1203,12 +1210,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.Phone_number = @Phone_number";
-                                                    MySqlCommand query_1_b = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Place_Study_Work LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Place_Study_Work LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_1_b = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_1_b, app_arr.ToArray());
                                                     query_1_b.Parameters.AddWithValue("@Phone_number", textBox1.Text);
                                                     MySqlDataAdapter datatbl_6 = new MySqlDataAdapter(query_1_b);
                                                     DataSet ds_5 = new DataSet();
@@ -1232,12 +1240,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.Phone_number = @Phone_number";
-                                                    MySqlCommand query_1_c = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Place_living LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Place_living LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_1_c = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_1_c, app_arr.ToArray());
                                                     query_1_c.Parameters.AddWithValue("@Phone_number", textBox1.Text);
                                                     MySqlDataAdapter datatbl_7 = new MySqlDataAdapter(query_1_c);
                                                     DataSet ds_6 = new DataSet();
@@ -1261,12 +1270,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.Phone_number = @Phone_number";
-                                                    MySqlCommand query_1_d = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Recruits.Summon IN (SELECT Summons.id FROM Summons WHERE Summons.date_appear = " + app_arr[k] + ")";
+                                                        order += " AND Recruits.Summon IN (SELECT Summons.id FROM Summons WHERE Summons.date_appear = @p" + k + ")";
                                                     }
+                                                    MySqlCommand query_1_d = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_1_d, app_arr.ToArray());
                                                     query_1_d.Parameters.AddWithValue("@Phone_number", textBox1.Text);
                                                     MySqlDataAdapter datatbl_8 = new MySqlDataAdapter(query_1_d);
                                                     DataSet ds_7 = new DataSet();
@@ -1295,12 +1305,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.Passport_number = @Passport_number";
-                                                    MySqlCommand query_2_a = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Date_of_born LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Date_of_born LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_2_a = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_2_a, app_arr.ToArray());
                                                     query_2_a.Parameters.AddWithValue("@Passport_number", textBox1.Text);
                                                     MySqlDataAdapter datatbl_9 = new MySqlDataAdapter(query_2_a);
                                                     DataSet ds_8 = new DataSet();
@@ -1324,12 +1335,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.Passport_number = @Passport_number";
-                                                    MySqlCommand query_2_b = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Place_Study_Work LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Place_Study_Work LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_2_b = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_2_b, app_arr.ToArray());
                                                     query_2_b.Parameters.AddWithValue("@Passport_number", textBox1.Text);
                                                     MySqlDataAdapter datatbl_10 = new MySqlDataAdapter(query_2_b);
                                                     DataSet ds_9 = new DataSet();
@@ -1353,12 +1365,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.Passport_number = @Passport_number";
-                                                    MySqlCommand query_2_c = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Place_living LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Place_living LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_2_c = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_2_c, app_arr.ToArray());
                                                     query_2_c.Parameters.AddWithValue("@Passport_number", textBox1.Text);
                                                     MySqlDataAdapter datatbl_11 = new MySqlDataAdapter(query_2_c);
                                                     DataSet ds_10 = new DataSet();
@@ -1382,12 +1395,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.Passport_number = @Passport_number";
-                                                    MySqlCommand query_2_d = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Recruits.Summon IN (SELECT Summons.id FROM Summons WHERE Summons.date_appear = " + app_arr[k] + ")";
+                                                        order += " AND Recruits.Summon IN (SELECT Summons.id FROM Summons WHERE Summons.date_appear = @p" + k + ")";
                                                     }
+                                                    MySqlCommand query_2_d = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_2_d, app_arr.ToArray());
                                                     query_2_d.Parameters.AddWithValue("@Passport_number", textBox1.Text);
                                                     MySqlDataAdapter datatbl_12 = new MySqlDataAdapter(query_2_d);
                                                     DataSet ds_11 = new DataSet();
@@ -1416,12 +1430,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.id = @id";
-                                                    MySqlCommand query_3_a = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Date_of_born LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Date_of_born LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_3_a = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_3_a, app_arr.ToArray());
                                                     // The id is bound as text, and MySQL converts it
                                                     // when comparing with the id column.
                                                     query_3_a.Parameters.AddWithValue("@id", textBox1.Text);
@@ -1447,12 +1462,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.id = @id";
-                                                    MySqlCommand query_3_b = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Place_Study_Work LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Place_Study_Work LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_3_b = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_3_b, app_arr.ToArray());
                                                     query_3_b.Parameters.AddWithValue("@id", textBox1.Text);
                                                     MySqlDataAdapter datatbl_14 = new MySqlDataAdapter(query_3_b);
                                                     DataSet ds_13 = new DataSet();
@@ -1476,12 +1492,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.id = @id";
-                                                    MySqlCommand query_3_c = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Place_living LIKE CONCAT('%'," + app_arr[k] + ",'%')";
+                                                        order += " AND Place_living LIKE CONCAT('%',@p" + k + ",'%')";
                                                     }
+                                                    MySqlCommand query_3_c = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_3_c, app_arr.ToArray());
                                                     query_3_c.Parameters.AddWithValue("@id", textBox1.Text);
                                                     MySqlDataAdapter datatbl_15 = new MySqlDataAdapter(query_3_c);
                                                     DataSet ds_14 = new DataSet();
@@ -1506,12 +1523,13 @@ namespace recrruit2.Admin
                                                 {
                                                     List<string> app_arr = new List<String>();
                                                     String order = "SELECT * FROM Recruits WHERE Recruits.id = @id";
-                                                    MySqlCommand query_3_d = new MySqlCommand(order, db.GetConnection());
                                                     for (int k = 0; k < checkedListBox1.CheckedItems.Count; k++)
                                                     {
                                                         app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                        order += " AND Recruits.Summon IN (SELECT Summons.id FROM Summons WHERE Summons.date_appear = " + app_arr[k] + ")";
+                                                        order += " AND Recruits.Summon IN (SELECT Summons.id FROM Summons WHERE Summons.date_appear = @p" + k + ")";
                                                     }
+                                                    MySqlCommand query_3_d = new MySqlCommand(order, db.GetConnection());
+                                                    AddParameters(query_3_d, app_arr.ToArray());
                                                     query_3_d.Parameters.AddWithValue("@id", textBox1.Text);
                                                     MySqlDataAdapter datatbl_16 = new MySqlDataAdapter(query_3_d);
                                                     DataSet ds_15 = new DataSet();
@@ -1626,12 +1644,12 @@ namespace recrruit2.Admin
                                             // is bound as @p0 and the rest as @p1, @p2, and so on.
                                             app_arr.Add(checkedListBox1.CheckedItems[0].ToString());
                                             String order = "SELECT * FROM Recruits WHERE Date_of_born LIKE CONCAT('%',@p0,'%')";
-                                            MySqlCommand query_0_a = new MySqlCommand(order, db.GetConnection());
                                             for (int k = 1; k < checkedListBox1.CheckedItems.Count; k++)
                                             {
                                                 app_arr.Add(checkedListBox1.CheckedItems[k].ToString());
-                                                order += " AND Date_of_born LIKE CONCAT('%',@p" + k + ",'%')";
+                                                order += " OR Date_of_born LIKE CONCAT('%',@p" + k + ",'%')";
                                             }
+                                            MySqlCommand query_0_a = new MySqlCommand(order, db.GetConnection());
                                             // The parameter names follow app_arr's order, so @pk
                                             // gets the k-th checked value.
                                             AddParameters(query_0_a, app_arr.ToArray());
@@ -2375,10 +2393,10 @@ namespace recrruit2.Admin
         }
 
         /// <summary>
-        /// Runs after the grid has already removed the row, so the id is read from the removed
-        /// row, not from CurrentRow.
+        /// Runs before the grid removes the row, while its first cell still holds the id; once
+        /// removed, a bound row holds no values.
         /// </summary>
-        private void dataGridView1_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
+        private void dataGridView1_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
             DialogResult result = MessageBox.Show("Удалить запись?", "Удаление", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
             if (result == DialogResult.OK)
@@ -2520,6 +2538,7 @@ namespace recrruit2.Admin
                 Users.Add(user);
 
             }
+            db.CloseConnection();
             Classes.Users search = new Classes.Users()
             {
                 UsersList = Users

@@ -305,7 +305,7 @@ namespace recrruit2.Admin
                             System.IO.StreamReader reader = new System.IO.StreamReader("Users.xml");
                             // When the file's root element does not match Users, the as cast
                             // yields null and the foreach below throws NullReferenceException,
-                            // which the catch does not handle.
+                            // which the last catch reports after rolling the import back.
                             Users list_users = formatter.Deserialize(reader) as Users;
                             reader.Close();
                             foreach(User user in list_users.UsersList)
@@ -330,8 +330,8 @@ namespace recrruit2.Admin
                                 myCommand.Parameters.AddWithValue("@Gender", user.Gender);
                                 // The stored date text is parsed with the current culture and
                                 // reformatted as yyyy-MM-dd for MySQL. A string the culture cannot
-                                // read throws FormatException, which is not caught here, so the
-                                // import stops before the commit.
+                                // read throws FormatException, so the import stops before the
+                                // commit and the last catch rolls it back.
                                 myCommand.Parameters.AddWithValue("@Date_born", DateTime.Parse(user.Date_born).ToString("yyyy-MM-dd"));
                                 myCommand.Parameters.AddWithValue("@Is_Admin", user.Is_Admin);
                                 
@@ -495,6 +495,13 @@ namespace recrruit2.Admin
             catch (IndexOutOfRangeException)
             {
                 MessageBox.Show("Задан пустой запрос");
+            }
+            catch (Exception ex)
+            {
+                // Closing the connection rolls back the open transaction, so nothing of this file
+                // is written and the next import can begin its own.
+                db.CloseConnection();
+                MessageBox.Show(ex.Message, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

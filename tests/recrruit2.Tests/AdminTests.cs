@@ -11,9 +11,9 @@ namespace recrruit2.Tests
         public AdminTests()
         {
             Db.Reset();
-            Db.Recruit("Иванов", "Иван", "Иванович", phone: "79991112233", study: "МГУ");
-            Db.Recruit("Петров", "Пётр", "Петрович", phone: "79994445566", study: "МАИ");
-            Db.Recruit("Сидоров", "Сидор", "Сидорович", phone: "79997778899", study: "Завод");
+            Db.Recruit("Иванов", "Иван", "Иванович", phone: "79991112233", study: "МГУ", born: "2003-01-02");
+            Db.Recruit("Петров", "Пётр", "Петрович", phone: "79994445566", study: "МАИ", born: "2004-03-04");
+            Db.Recruit("Сидоров", "Сидор", "Сидорович", phone: "79997778899", study: "Завод", born: "2005-05-06");
             Db.Exec("INSERT INTO Relatives(Recruit_id, Name, Surname, Patronymic, Degree, Place_living, Phone_number) VALUES" +
                     "(1, 'Мария', 'Иванова', 'Петровна', 'Мать', 'Москва', '79990000001')," +
                     "(2, 'Олег', 'Петров', 'Ильич', 'Отец', 'Тверь', '79990000002')," +
@@ -96,6 +96,21 @@ namespace recrruit2.Tests
         }
 
         [Fact]
+        public void FiltersRecruitsByTickedYearsAndWithTheSearchText()
+        {
+            DataEdit recruits = Table(0);
+            Assert.Empty(Filter(recruits, 0, "2003", "2005"));
+            Assert.Equal(new[] { "1", "3" }, Ids(recruits));
+
+            Ui.Get<ComboBox>(recruits, "comboBox2").SelectedIndex = 1;
+            Ui.Text(recruits, "textBox1", "79994445566");
+            Assert.Empty(Filter(recruits, 1, "МГУ"));
+            Assert.Empty(Ids(recruits));
+            Assert.Empty(Filter(recruits, 0, "2004"));
+            Assert.Equal(new[] { "2" }, Ids(recruits));
+        }
+
+        [Fact]
         public void SavesEditsToTheRowsShown()
         {
             DataEdit recruits = Table(0);
@@ -125,6 +140,17 @@ namespace recrruit2.Tests
             DataEdit recruits = Table(0);
             Grid(recruits).CurrentCell = Grid(recruits)[1, 1];
             Assert.Equal(new[] { "Удалить запись?" }, Ui.Click(recruits, "DelMenuItem_Click"));
+            Assert.Equal(new[] { "1" }, Db.Column("SELECT id FROM Recruits"));
+        }
+
+        [Fact]
+        public void TheGridsDeleteKeyDeletesTheRowItRemoves()
+        {
+            Db.Exec("DELETE FROM Recruits WHERE id = 2");
+            DataGridView grid = Grid(Table(0));
+            // As the grid does on the Delete key, before it removes the row.
+            System.Reflection.MethodInfo deleting = typeof(DataGridView).GetMethod("OnUserDeletingRow", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            Assert.Equal(new[] { "Удалить запись?" }, Ui.Boxes(() => deleting.Invoke(grid, new object[] { new DataGridViewRowCancelEventArgs(grid.Rows[1]) })));
             Assert.Equal(new[] { "1" }, Db.Column("SELECT id FROM Recruits"));
         }
     }

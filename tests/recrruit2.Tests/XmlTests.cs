@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using recrruit2.Admin;
+using recrruit2.Classes;
 using Xunit;
 
 namespace recrruit2.Tests
@@ -36,6 +40,21 @@ namespace recrruit2.Tests
 
             Assert.Equal(before, new[] { Db.Column(Users).ToArray(), Db.Column(Recruits).ToArray(), Db.Column(Summons).ToArray() });
             Assert.Equal("2", before[1][0].Split('|')[0]);
+        }
+
+        [Fact]
+        public void AnImportThatFailsWritesNothingAndTheNextOneRuns()
+        {
+            Summon good = new Summon { id = 7, date_send = "2024-06-01", date_appear = "2024-06-10", purpose = "Медкомиссия", recruit = "2" };
+            Summon bad = new Summon { id = 8, date_send = "не дата", date_appear = "2024-06-10", purpose = "Отправка", recruit = "2" };
+            using (StreamWriter file = new StreamWriter("Summons.xml"))
+                new XmlSerializer(typeof(Classes.Summons)).Serialize(file, new Classes.Summons { SummonsList = new List<Summon> { good, bad } });
+            SaveLoadDB form = new SaveLoadDB();
+
+            Assert.Single(Ui.Boxes(() => Ui.Get<ComboBox>(form, "comboBox2").SelectedIndex = 5));
+            Assert.Equal(new[] { "1" }, Db.Column("SELECT id FROM Summons"));
+            Assert.Equal(new[] { "Данные успешно загружены в xml" }, Ui.Boxes(() => Ui.Get<ComboBox>(form, "comboBox1").SelectedIndex = 0));
+            Assert.Equal(new[] { "Данные добавлены" }, Ui.Boxes(() => Ui.Get<ComboBox>(form, "comboBox2").SelectedIndex = 0));
         }
     }
 }
