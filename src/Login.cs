@@ -16,7 +16,7 @@ namespace recrruit2
     /// Sign-in window: a captcha must match before credentials are checked; three wrong captchas or
     /// passwords lock the confirm button until restart.
     /// </summary>
-    public class Images_car : Form
+    public class Login : Form
     {
         private Button button6;
         private TextBox tPas;
@@ -28,7 +28,7 @@ namespace recrruit2
         private PictureBox Capcha;
         private IContainer components = null;
 
-        public Images_car()
+        public Login()
         {
             InitializeComponent();
             // The code must be generated before SetCaptcha, which draws the characters of _code

@@ -15,7 +15,7 @@ namespace recrruit2
             GlobalFontSettings.FontResolver = new FontResolver();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Images_car());
+            Application.Run(new Login());
         }
     }
 }

@@ -87,7 +87,7 @@ namespace recrruit2
 
         private void Regist_FormClosed(object sender, FormClosedEventArgs e)
         {
-            Images_car login = new Images_car();
+            Login login = new Login();
             login.Show();
         }
 

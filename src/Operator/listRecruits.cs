@@ -21,7 +21,7 @@ namespace recrruit2.Operator
     {
         /// <summary>
         /// Set by text_chang once a search result is on screen. While it is true and a category or
-        /// search text is present, the arrow buttons step through newSerach_list instead of the
+        /// search text is present, the arrow buttons step through newSearch_list instead of the
         /// Recruits table.
         /// </summary>
         bool press = false;
@@ -31,10 +31,10 @@ namespace recrruit2.Operator
         /// Holds the rows of the last search. button1_Click clears it before each search, and
         /// text_chang reads from it.
         /// </summary>
-        List<Serach_list> newSerach_list = new List<Serach_list>();
+        List<Search_list> newSearch_list = new List<Search_list>();
         /// <summary>
         /// Shared by both browsing modes. Without a search it is the Recruits id being shown. After
-        /// a search it is the 1-based position in newSerach_list. Starting at 1 means the first
+        /// a search it is the 1-based position in newSearch_list. Starting at 1 means the first
         /// record loaded is the row with id 1.
         /// </summary>
         int id = 1;
@@ -131,7 +131,7 @@ namespace recrruit2.Operator
         }
 
         /// <summary>
-        /// Shows item number id (1-based) of newSerach_list and updates the counter and both arrow
+        /// Shows item number id (1-based) of newSearch_list and updates the counter and both arrow
         /// buttons. The default of 1 shows the first result. An id outside 1..Count throws, and the
         /// catch reports it.
         /// </summary>
@@ -141,10 +141,10 @@ namespace recrruit2.Operator
             {
                 DateTime date = new DateTime();
 
-                label11.Text = string.Format("{0}/{1}", id, newSerach_list.Count);
+                label11.Text = string.Format("{0}/{1}", id, newSearch_list.Count);
 
                 // The last result disables ">". With one result both arrows end up disabled.
-                if (id == newSerach_list.Count)
+                if (id == newSearch_list.Count)
                 {
                     b_next.Enabled = false;
                 }
@@ -154,15 +154,15 @@ namespace recrruit2.Operator
                 }
 
                 // Same Surname Name Patronymic order as the table view.
-                Name_label.Text = newSerach_list[id - 1].Surname + " " + newSerach_list[id - 1].Name + " " + newSerach_list[id - 1].Patronymic;
-                photoBox.Image = sc.byteArrayToImage(newSerach_list[id - 1].Photo);
-                date = newSerach_list[id - 1].date;
-                Place_registration.Text = newSerach_list[id - 1].Place_registration + "" ?? "";
-                Place_living.Text = newSerach_list[id - 1].Place_living + "" ?? "";
-                Pasport_series.Text = newSerach_list[id - 1].Pasport_series + "" ?? "";
-                Pasport_number.Text = newSerach_list[id - 1].Passport_number + "" ?? "";
-                label2.Text = newSerach_list[id - 1].Place_Study_Work + "" ?? "";
-                Phone_number.Text = newSerach_list[id - 1].Phone_number + "";
+                Name_label.Text = newSearch_list[id - 1].Surname + " " + newSearch_list[id - 1].Name + " " + newSearch_list[id - 1].Patronymic;
+                photoBox.Image = sc.byteArrayToImage(newSearch_list[id - 1].Photo);
+                date = newSearch_list[id - 1].date;
+                Place_registration.Text = newSearch_list[id - 1].Place_registration + "" ?? "";
+                Place_living.Text = newSearch_list[id - 1].Place_living + "" ?? "";
+                Pasport_series.Text = newSearch_list[id - 1].Pasport_series + "" ?? "";
+                Pasport_number.Text = newSearch_list[id - 1].Passport_number + "" ?? "";
+                label2.Text = newSearch_list[id - 1].Place_Study_Work + "" ?? "";
+                Phone_number.Text = newSearch_list[id - 1].Phone_number + "";
                 dateOfBorn.Value = date;
                 dateOfBorn.Enabled = false;
 
@@ -322,7 +322,7 @@ namespace recrruit2.Operator
                     db.CloseConnection();
                 }
 
-                // Steps back through newSerach_list. text_chang then sets "<" from the new
+                // Steps back through newSearch_list. text_chang then sets "<" from the new
                 // position.
                 if ((comboBox1.Text != "" || textBox1.Text != "") && press)
                 {
@@ -351,7 +351,7 @@ namespace recrruit2.Operator
 
         /// <summary>
         /// Runs the search. The first branch uses only the text, the second only the checked
-        /// category items, and the third both combined. Each run replaces newSerach_list. A
+        /// category items, and the third both combined. Each run replaces newSearch_list. A
         /// non-empty result shows the count and displays the first match.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
@@ -363,7 +363,7 @@ namespace recrruit2.Operator
                 // again at result 1.
                 press = false;
                 id = 1;
-                newSerach_list.Clear();
+                newSearch_list.Clear();
 
                 // An empty category with non-empty text: a plain text search. The placeholder also
                 // counts as non-empty here.
@@ -402,7 +402,7 @@ namespace recrruit2.Operator
 
                             while (pc.Read())
                             {
-                                Serach_list newPerson = new Serach_list();
+                                Search_list newPerson = new Search_list();
                                 newPerson.Name = pc.GetString(0);
                                 newPerson.Surname = pc.GetString(1);
                                 newPerson.Patronymic = pc.GetString(2);
@@ -415,12 +415,12 @@ namespace recrruit2.Operator
                                 newPerson.Phone_number = pc.GetString(9);
                                 newPerson.Place_Study_Work = pc.GetString(10);
 
-                                newSerach_list.Add(newPerson);
+                                newSearch_list.Add(newPerson);
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -440,7 +440,7 @@ namespace recrruit2.Operator
 
                         while (pc.Read())
                         {
-                            Serach_list newPerson = new Serach_list();
+                            Search_list newPerson = new Search_list();
                             newPerson.Name = pc.GetString(0);
                             newPerson.Surname = pc.GetString(1);
                             newPerson.Patronymic = pc.GetString(2);
@@ -453,12 +453,12 @@ namespace recrruit2.Operator
                             newPerson.Phone_number = pc.GetString(9);
                             newPerson.Place_Study_Work = pc.GetString(10);
 
-                            newSerach_list.Add(newPerson);
+                            newSearch_list.Add(newPerson);
                         }
                         db.CloseConnection();
-                        if (newSerach_list.Count > 0)
+                        if (newSearch_list.Count > 0)
                         {
-                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                             text_chang();
                         }
                         else
@@ -475,7 +475,7 @@ namespace recrruit2.Operator
 
                         while (pc.Read())
                         {
-                            Serach_list newPerson = new Serach_list();
+                            Search_list newPerson = new Search_list();
                             newPerson.Name = pc.GetString(0);
                             newPerson.Surname = pc.GetString(1);
                             newPerson.Patronymic = pc.GetString(2);
@@ -488,12 +488,12 @@ namespace recrruit2.Operator
                             newPerson.Phone_number = pc.GetString(9);
                             newPerson.Place_Study_Work = pc.GetString(10);
 
-                            newSerach_list.Add(newPerson);
+                            newSearch_list.Add(newPerson);
                         }
                         db.CloseConnection();
-                        if (newSerach_list.Count > 0)
+                        if (newSearch_list.Count > 0)
                         {
-                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                             text_chang();
                         }
                         else
@@ -512,7 +512,7 @@ namespace recrruit2.Operator
 
                         while (pc.Read())
                         {
-                            Serach_list newPerson = new Serach_list();
+                            Search_list newPerson = new Search_list();
                             newPerson.Name = pc.GetString(0);
                             newPerson.Surname = pc.GetString(1);
                             newPerson.Patronymic = pc.GetString(2);
@@ -525,12 +525,12 @@ namespace recrruit2.Operator
                             newPerson.Phone_number = pc.GetString(9);
                             newPerson.Place_Study_Work = pc.GetString(10);
 
-                            newSerach_list.Add(newPerson);
+                            newSearch_list.Add(newPerson);
                         }
                         db.CloseConnection();
-                        if (newSerach_list.Count > 0)
+                        if (newSearch_list.Count > 0)
                         {
-                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                             text_chang();
                         }
                         else
@@ -547,7 +547,7 @@ namespace recrruit2.Operator
                 {
                     if (comboBox1.SelectedIndex == 0)
                     {
-                        newSerach_list.Clear();
+                        newSearch_list.Clear();
                         List<string> Place_Study_Work = new List<string>();
                         // One query per checked item, with the results appended. No checked items
                         // means no queries and the "not found" message. A row that matches several
@@ -561,7 +561,7 @@ namespace recrruit2.Operator
 
                             while (pc.Read())
                             {
-                                Serach_list newPerson = new Serach_list();
+                                Search_list newPerson = new Search_list();
                                 newPerson.Name = pc.GetString(0);
                                 newPerson.Surname = pc.GetString(1);
                                 newPerson.Patronymic = pc.GetString(2);
@@ -574,15 +574,15 @@ namespace recrruit2.Operator
                                 newPerson.Phone_number = pc.GetString(9);
                                 newPerson.Place_Study_Work = pc.GetString(10);
 
-                                newSerach_list.Add(newPerson);
+                                newSearch_list.Add(newPerson);
                             }
                             pc.Close();
 
                         }
                         db.CloseConnection();
-                        if (newSerach_list.Count > 0)
+                        if (newSearch_list.Count > 0)
                         {
-                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                             text_chang();
                         }
                         else
@@ -593,7 +593,7 @@ namespace recrruit2.Operator
 
                     if (comboBox1.SelectedIndex == 1)
                     {
-                        newSerach_list.Clear();
+                        newSearch_list.Clear();
                         List<string> Date_of_born = new List<string>();
                         for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                         {
@@ -607,7 +607,7 @@ namespace recrruit2.Operator
 
                             while (pc.Read())
                             {
-                                Serach_list newPerson = new Serach_list();
+                                Search_list newPerson = new Search_list();
                                 newPerson.Name = pc.GetString(0);
                                 newPerson.Surname = pc.GetString(1);
                                 newPerson.Patronymic = pc.GetString(2);
@@ -620,15 +620,15 @@ namespace recrruit2.Operator
                                 newPerson.Phone_number = pc.GetString(9);
                                 newPerson.Place_Study_Work = pc.GetString(10);
 
-                                newSerach_list.Add(newPerson);
+                                newSearch_list.Add(newPerson);
                             }
                             pc.Close();
 
                         }
                         db.CloseConnection();
-                        if (newSerach_list.Count > 0)
+                        if (newSearch_list.Count > 0)
                         {
-                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                             text_chang();
                         }
                         else
@@ -639,7 +639,7 @@ namespace recrruit2.Operator
 
                     if (comboBox1.SelectedIndex == 2)
                     {
-                        newSerach_list.Clear();
+                        newSearch_list.Clear();
                         List<string> Pasport_series = new List<string>();
                         for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                         {
@@ -650,7 +650,7 @@ namespace recrruit2.Operator
 
                             while (pc.Read())
                             {
-                                Serach_list newPerson = new Serach_list();
+                                Search_list newPerson = new Search_list();
                                 newPerson.Name = pc.GetString(0);
                                 newPerson.Surname = pc.GetString(1);
                                 newPerson.Patronymic = pc.GetString(2);
@@ -663,15 +663,15 @@ namespace recrruit2.Operator
                                 newPerson.Phone_number = pc.GetString(9);
                                 newPerson.Place_Study_Work = pc.GetString(10);
 
-                                newSerach_list.Add(newPerson);
+                                newSearch_list.Add(newPerson);
                             }
                             pc.Close();
 
                         }
                         db.CloseConnection();
-                        if (newSerach_list.Count > 0)
+                        if (newSearch_list.Count > 0)
                         {
-                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                             text_chang();
                         }
                         else
@@ -682,7 +682,7 @@ namespace recrruit2.Operator
 
                     if (comboBox1.SelectedIndex == 3)
                     {
-                        newSerach_list.Clear();
+                        newSearch_list.Clear();
                         List<string> Place_living = new List<string>();
                         for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                         {
@@ -695,7 +695,7 @@ namespace recrruit2.Operator
 
                             while (pc.Read())
                             {
-                                Serach_list newPerson = new Serach_list();
+                                Search_list newPerson = new Search_list();
                                 newPerson.Name = pc.GetString(0);
                                 newPerson.Surname = pc.GetString(1);
                                 newPerson.Patronymic = pc.GetString(2);
@@ -708,15 +708,15 @@ namespace recrruit2.Operator
                                 newPerson.Phone_number = pc.GetString(9);
                                 newPerson.Place_Study_Work = pc.GetString(10);
 
-                                newSerach_list.Add(newPerson);
+                                newSearch_list.Add(newPerson);
                             }
                             pc.Close();
 
                         }
                         db.CloseConnection();
-                        if (newSerach_list.Count > 0)
+                        if (newSearch_list.Count > 0)
                         {
-                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                            MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                             text_chang();
                         }
                         else
@@ -734,7 +734,7 @@ namespace recrruit2.Operator
                     {
                         if(comboBox1.SelectedIndex == 0)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Place_Study_Work = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -767,7 +767,7 @@ namespace recrruit2.Operator
 
                                     while (pc.Read())
                                     {
-                                        Serach_list newPerson = new Serach_list();
+                                        Search_list newPerson = new Search_list();
                                         newPerson.Name = pc.GetString(0);
                                         newPerson.Surname = pc.GetString(1);
                                         newPerson.Patronymic = pc.GetString(2);
@@ -780,15 +780,15 @@ namespace recrruit2.Operator
                                         newPerson.Phone_number = pc.GetString(9);
                                         newPerson.Place_Study_Work = pc.GetString(10);
 
-                                        newSerach_list.Add(newPerson);
+                                        newSearch_list.Add(newPerson);
                                     }
                                     pc.Close();
                                 }
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -800,7 +800,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 1)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Date_of_born = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -829,7 +829,7 @@ namespace recrruit2.Operator
 
                                     while (pc.Read())
                                     {
-                                        Serach_list newPerson = new Serach_list();
+                                        Search_list newPerson = new Search_list();
                                         newPerson.Name = pc.GetString(0);
                                         newPerson.Surname = pc.GetString(1);
                                         newPerson.Patronymic = pc.GetString(2);
@@ -842,15 +842,15 @@ namespace recrruit2.Operator
                                         newPerson.Phone_number = pc.GetString(9);
                                         newPerson.Place_Study_Work = pc.GetString(10);
 
-                                        newSerach_list.Add(newPerson);
+                                        newSearch_list.Add(newPerson);
                                     }
                                     pc.Close();
                                 }
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -862,7 +862,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 2)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Pasport_series = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -891,7 +891,7 @@ namespace recrruit2.Operator
 
                                     while (pc.Read())
                                     {
-                                        Serach_list newPerson = new Serach_list();
+                                        Search_list newPerson = new Search_list();
                                         newPerson.Name = pc.GetString(0);
                                         newPerson.Surname = pc.GetString(1);
                                         newPerson.Patronymic = pc.GetString(2);
@@ -904,15 +904,15 @@ namespace recrruit2.Operator
                                         newPerson.Phone_number = pc.GetString(9);
                                         newPerson.Place_Study_Work = pc.GetString(10);
 
-                                        newSerach_list.Add(newPerson);
+                                        newSearch_list.Add(newPerson);
                                     }
                                     pc.Close();
                                 }
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -923,7 +923,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 3)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Place_living = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -952,7 +952,7 @@ namespace recrruit2.Operator
 
                                     while (pc.Read())
                                     {
-                                        Serach_list newPerson = new Serach_list();
+                                        Search_list newPerson = new Search_list();
                                         newPerson.Name = pc.GetString(0);
                                         newPerson.Surname = pc.GetString(1);
                                         newPerson.Patronymic = pc.GetString(2);
@@ -965,15 +965,15 @@ namespace recrruit2.Operator
                                         newPerson.Phone_number = pc.GetString(9);
                                         newPerson.Place_Study_Work = pc.GetString(10);
 
-                                        newSerach_list.Add(newPerson);
+                                        newSearch_list.Add(newPerson);
                                     }
                                     pc.Close();
                                 }
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -987,7 +987,7 @@ namespace recrruit2.Operator
                     {
                         if (comboBox1.SelectedIndex == 0)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Place_Study_Work = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1001,7 +1001,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1014,14 +1014,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1033,7 +1033,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 1)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Date_of_born = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1047,7 +1047,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1060,14 +1060,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1079,7 +1079,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 2)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Pasport_series = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1093,7 +1093,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1106,14 +1106,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1124,7 +1124,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 3)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Place_living = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1138,7 +1138,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1151,14 +1151,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1172,7 +1172,7 @@ namespace recrruit2.Operator
                     {
                         if (comboBox1.SelectedIndex == 0)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Place_Study_Work = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1186,7 +1186,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1199,14 +1199,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1218,7 +1218,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 1)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Date_of_born = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1232,7 +1232,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1245,14 +1245,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1264,7 +1264,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 2)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Pasport_series = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1278,7 +1278,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1291,14 +1291,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1309,7 +1309,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 3)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Place_living = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1323,7 +1323,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1336,14 +1336,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1357,7 +1357,7 @@ namespace recrruit2.Operator
                     {
                         if (comboBox1.SelectedIndex == 0)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Place_Study_Work = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1371,7 +1371,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1384,14 +1384,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1403,7 +1403,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 1)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Date_of_born = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1417,7 +1417,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1430,14 +1430,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1449,7 +1449,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 2)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Pasport_series = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1461,7 +1461,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1474,14 +1474,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1492,7 +1492,7 @@ namespace recrruit2.Operator
 
                         if (comboBox1.SelectedIndex == 3)
                         {
-                            newSerach_list.Clear();
+                            newSearch_list.Clear();
                             List<string> Place_living = new List<string>();
                             for (int i = 0; i < checkedListBox1.CheckedItems.Count; i++)
                             {
@@ -1506,7 +1506,7 @@ namespace recrruit2.Operator
 
                                 while (pc.Read())
                                 {
-                                    Serach_list newPerson = new Serach_list();
+                                    Search_list newPerson = new Search_list();
                                     newPerson.Name = pc.GetString(0);
                                     newPerson.Surname = pc.GetString(1);
                                     newPerson.Patronymic = pc.GetString(2);
@@ -1519,14 +1519,14 @@ namespace recrruit2.Operator
                                     newPerson.Phone_number = pc.GetString(9);
                                     newPerson.Place_Study_Work = pc.GetString(10);
 
-                                    newSerach_list.Add(newPerson);
+                                    newSearch_list.Add(newPerson);
                                 }
                                 pc.Close();
                             }
                             db.CloseConnection();
-                            if (newSerach_list.Count > 0)
+                            if (newSearch_list.Count > 0)
                             {
-                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSerach_list.Count));
+                                MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
                                 text_chang();
                             }
                             else
@@ -1829,8 +1829,8 @@ namespace recrruit2.Operator
             if ((comboBox1.Text != "" || textBox1.Text != "") && press)
             {
                 MySqlCommand command = new MySqlCommand("SELECT id FROM Recruits WHERE Pasport_series = @series AND Passport_number = @number LIMIT 1", db.GetConnection());
-                command.Parameters.AddWithValue("@series", newSerach_list[id - 1].Pasport_series);
-                command.Parameters.AddWithValue("@number", newSerach_list[id - 1].Passport_number);
+                command.Parameters.AddWithValue("@series", newSearch_list[id - 1].Pasport_series);
+                command.Parameters.AddWithValue("@number", newSearch_list[id - 1].Passport_number);
                 output_id_label[0] = Convert.ToString(command.ExecuteScalar());
                 db.CloseConnection();
             }

@@ -15,7 +15,7 @@ namespace recrruit2.Tests
             Db.Reset();
         }
 
-        static Regist Register(Images_car login, string email)
+        static Regist Register(Login login, string email)
         {
             Ui.Click(login, "button6_Click");
             Regist regist = Ui.Open<Regist>();
@@ -30,13 +30,13 @@ namespace recrruit2.Tests
         [Fact]
         public void ARegisteredUserSignsInToTheOperatorMenu()
         {
-            Images_car first = new Images_car();
+            Login first = new Login();
             first.Show();
             Regist regist = Register(first, "operator@recrruit2.local");
             Assert.Equal(new[] { "Регистрация прошла успешно" }, Ui.Click(regist, "button1_Click"));
             Assert.Equal(new[] { "Олег|1|0" }, Db.Column("SELECT CONCAT_WS('|', Name, Gender, Is_Admin) FROM Users WHERE Email = SHA2('operator@recrruit2.local', 256) AND Password = SHA2('secret', 256)"));
 
-            Images_car login = Ui.Open<Images_car>();
+            Login login = Ui.Open<Login>();
             Assert.NotSame(first, login);
             Assert.False(Ui.Get<Button>(login, "button6").Visible);
             Ui.Text(login, "tLogin", "operator@recrruit2.local");
@@ -50,7 +50,7 @@ namespace recrruit2.Tests
         [Fact]
         public void AnEmailRegisteredAlreadyIsRefused()
         {
-            Images_car login = new Images_car();
+            Login login = new Login();
             login.Show();
             Regist regist = Register(login, "admin@recrruit2.local");
 

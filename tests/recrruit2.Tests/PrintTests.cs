@@ -14,7 +14,7 @@ namespace recrruit2.Tests
         static PrintTests()
         {
             // As Program.Main does before any form draws.
-            GlobalFontSettings.FontResolver = (IFontResolver)Activator.CreateInstance(typeof(Images_car).Assembly.GetType("recrruit2.FontResolver"));
+            GlobalFontSettings.FontResolver = (IFontResolver)Activator.CreateInstance(typeof(Login).Assembly.GetType("recrruit2.FontResolver"));
         }
 
         public PrintTests()

@@ -13,9 +13,9 @@ namespace recrruit2.Tests
             Db.Reset();
         }
 
-        static Images_car SignIn(string email, string password, out System.Collections.Generic.List<string> shown)
+        static Login SignIn(string email, string password, out System.Collections.Generic.List<string> shown)
         {
-            Images_car login = new Images_car();
+            Login login = new Login();
             login.Show();
             Ui.Text(login, "tLogin", email);
             Ui.Text(login, "tPas", password);
@@ -27,7 +27,7 @@ namespace recrruit2.Tests
         [Fact]
         public void AdminSignsInToTheAdminMenu()
         {
-            Images_car login = SignIn("admin@recrruit2.local", "admin", out var shown);
+            Login login = SignIn("admin@recrruit2.local", "admin", out var shown);
 
             Assert.Equal(new[] { "Капча введена верно" }, shown);
             Assert.NotNull(Ui.Open<Admin_menu>());
@@ -38,7 +38,7 @@ namespace recrruit2.Tests
         [Fact]
         public void WrongCaptchaCountsAsAFailureAndDrawsANewCode()
         {
-            Images_car login = new Images_car();
+            Login login = new Login();
             string code = login.Code;
             Ui.Text(login, "Capcha_textbox", code + "x");
 
@@ -52,7 +52,7 @@ namespace recrruit2.Tests
         [Fact]
         public void ThreeFailuresLockTheButtonEvenForTheRightAnswer()
         {
-            Images_car login = new Images_car();
+            Login login = new Login();
             for (int i = 0; i < 3; i++)
                 Ui.Click(login, "Capcha_Confirm_Click");
             Ui.Text(login, "tLogin", "admin@recrruit2.local");
@@ -67,12 +67,12 @@ namespace recrruit2.Tests
         [Fact]
         public void WrongPasswordAndUnknownEmailOpenNoMenuAndLeaveTheNextTry()
         {
-            Images_car wrong = SignIn("admin@recrruit2.local", "wrong", out var shown);
+            Login wrong = SignIn("admin@recrruit2.local", "wrong", out var shown);
             Assert.Equal(new[] { "Капча введена верно", "Пароль введены не верно" }, shown);
             Assert.Equal(1, Ui.Get<int>(wrong, "count"));
             Assert.True(Ui.Get<Button>(wrong, "Capcha_Confirm").Enabled);
 
-            Images_car login = SignIn("nobody@recrruit2.local", "admin", out shown);
+            Login login = SignIn("nobody@recrruit2.local", "admin", out shown);
             Assert.Equal(new[] { "Капча введена верно", "Аккаунта с такими данными не найденно" }, shown);
             Assert.Equal(0, Ui.Get<int>(login, "count"));
             Assert.True(Ui.Get<Button>(login, "Capcha_Confirm").Enabled);

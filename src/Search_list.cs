@@ -9,7 +9,7 @@ namespace recrruit2
     /// Candidate record; it holds the birth date and the passport, address, phone and study/work
     /// fields together with a photo stored as bytes.
     /// </summary>
-    internal class Serach_list
+    internal class Search_list
     {
         public string Name;
         public string Surname;
