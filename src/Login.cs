@@ -132,15 +132,15 @@ namespace recrruit2
                         for (int i = 0; i < test_list.Count; i++)
                         {
                             //Если email уже есть в бд то проверяем pass и login 
-                            if (test_list[i] == Encruption.hashString(tLogin.Text))
+                            if (test_list[i] == Encryption.hashString(tLogin.Text))
                             {
                                 MySqlCommand command = new MySqlCommand("SELECT * FROM Users WHERE Email = @login LIMIT 1", db.GetConnection());
-                                command.Parameters.AddWithValue("@login", Encruption.hashString(tLogin.Text));
+                                command.Parameters.AddWithValue("@login", Encryption.hashString(tLogin.Text));
                                 MySqlDataReader sdr = command.ExecuteReader();
                                 while (sdr.Read())
                                 {
                                     //если пароль совпал открываем следущую форму в зависимости кем является ввел данные
-                                    if (Encruption.hashString(tLogin.Text) == sdr.GetString(1) && Encruption.hashString(tPas.Text) == sdr.GetString(2))
+                                    if (Encryption.hashString(tLogin.Text) == sdr.GetString(1) && Encryption.hashString(tPas.Text) == sdr.GetString(2))
                                     {
                                         // если юзер
                                         if (sdr.GetInt32(9) == 0 && flag)

@@ -52,7 +52,7 @@ namespace recrruit2
             try
             {
                 MySqlCommand command = new MySqlCommand("SELECT COUNT(*) FROM Users WHERE Email = @Email", db.GetConnection());
-                command.Parameters.AddWithValue("@Email", Encruption.hashString(tEmail.Text));
+                command.Parameters.AddWithValue("@Email", Encryption.hashString(tEmail.Text));
                 bool exists = Convert.ToInt32(command.ExecuteScalar()) > 0;
                 db.CloseConnection();
                 if (exists)
@@ -63,8 +63,8 @@ namespace recrruit2
 
                 command = new MySqlCommand("INSERT INTO Users(Email, Password, Name, Surname, Patronymic, Country, Gender, Date_born, Is_Admin)" +
                                            " VALUES(@Email, @Password, @Name, @Surname, @Patronymic, @Country, @Gender, @Date_born, 0)", db.GetConnection());
-                command.Parameters.AddWithValue("@Email", Encruption.hashString(tEmail.Text));
-                command.Parameters.AddWithValue("@Password", Encruption.hashString(tPas.Text));
+                command.Parameters.AddWithValue("@Email", Encryption.hashString(tEmail.Text));
+                command.Parameters.AddWithValue("@Password", Encryption.hashString(tPas.Text));
                 command.Parameters.AddWithValue("@Name", tName.Text);
                 command.Parameters.AddWithValue("@Surname", tSurname.Text);
                 command.Parameters.AddWithValue("@Patronymic", tPatronymic.Text);

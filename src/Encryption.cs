@@ -7,7 +7,7 @@ namespace recrruit2
     /// Hashes e-mails and passwords before they are stored in or compared with Users: SHA-256 of
     /// the UTF-8 text as lowercase hex, the same value as MariaDB's SHA2(text, 256).
     /// </summary>
-    static class Encruption
+    static class Encryption
     {
         public static string hashString(string text)
         {
