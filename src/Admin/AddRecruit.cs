@@ -58,7 +58,7 @@ namespace recrruit2.Admin
         private System.ComponentModel.IContainer components = null;
 
         private DbConnection db = new DbConnection();
-        private SomeClasses sc = new SomeClasses();
+        private ByteArrays sc = new ByteArrays();
 
         public AddRecruit()
         {

@@ -389,7 +389,7 @@ namespace recrruit2.Admin
         {
             try
             {
-                SomeClasses cls = new SomeClasses();
+                ByteArrays cls = new ByteArrays();
                 DbConnection db = new DbConnection();
                 var select = new MySqlCommand("SELECT * FROM Recruits WHERE id = @id", db.GetConnection());
                 select.Parameters.AddWithValue("@id", returnID());

@@ -269,7 +269,7 @@ namespace recrruit2.Operator
         {
             try
             {
-                SomeClasses sc = new SomeClasses();
+                ByteArrays sc = new ByteArrays();
 
                 DbConnection conn = new DbConnection();
 

@@ -26,7 +26,7 @@ namespace recrruit2.Operator
         /// </summary>
         bool press = false;
         DbConnection db = new DbConnection();
-        SomeClasses sc = new SomeClasses();
+        ByteArrays sc = new ByteArrays();
         /// <summary>
         /// Holds the rows of the last search. button1_Click clears it before each search, and
         /// text_chang reads from it.

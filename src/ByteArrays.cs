@@ -7,7 +7,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 namespace recrruit2
 {
-    class SomeClasses
+    class ByteArrays
     {
         public byte[] imageToByteArray(System.Drawing.Image imageIn)
         {
