@@ -20,7 +20,7 @@ namespace recrruit2.Operator
     public partial class listRecruits : Form
     {
         /// <summary>
-        /// Set by text_chang once a search result is on screen. While it is true and a category or
+        /// Set by ShowSearchResult once a search result is on screen. While it is true and a category or
         /// search text is present, the arrow buttons step through newSearch_list instead of the
         /// Recruits table.
         /// </summary>
@@ -29,7 +29,7 @@ namespace recrruit2.Operator
         ByteArrays sc = new ByteArrays();
         /// <summary>
         /// Holds the rows of the last search. button1_Click clears it before each search, and
-        /// text_chang reads from it.
+        /// ShowSearchResult reads from it.
         /// </summary>
         List<Search_list> newSearch_list = new List<Search_list>();
         /// <summary>
@@ -80,7 +80,7 @@ namespace recrruit2.Operator
                     Pasport_number.Text = sv.GetString(6) + "" ?? "";
                     label2.Text = sv.GetString(10) + "" ?? "";
                     // The stored phone is shown with a leading "+". The search results in
-                    // text_chang show it without one.
+                    // ShowSearchResult show it without one.
                     Phone_number.Text = "+" + sv.GetString(9);
                     // Set only for a row read: DateTime's default is below the picker's minimum.
                     dateOfBorn.Value = date;
@@ -135,7 +135,7 @@ namespace recrruit2.Operator
         /// buttons. The default of 1 shows the first result. An id outside 1..Count throws, and the
         /// catch reports it.
         /// </summary>
-        void text_chang(int id = 1)
+        void ShowSearchResult(int id = 1)
         {
             try
             {
@@ -257,11 +257,11 @@ namespace recrruit2.Operator
                 // real search text is present.
                 else if ((comboBox1.Text != "" || textBox1.Text != "") && press)
                 {
-                    // Cleared before the call, and text_chang sets it again. This keeps the state
-                    // correct if text_chang throws.
+                    // Cleared before the call, and ShowSearchResult sets it again. This keeps the state
+                    // correct if ShowSearchResult throws.
                     press = false;
                     id++;
-                    text_chang(id);
+                    ShowSearchResult(id);
                 }
             }
             catch (Exception ex)
@@ -322,13 +322,13 @@ namespace recrruit2.Operator
                     db.CloseConnection();
                 }
 
-                // Steps back through newSearch_list. text_chang then sets "<" from the new
+                // Steps back through newSearch_list. ShowSearchResult then sets "<" from the new
                 // position.
                 if ((comboBox1.Text != "" || textBox1.Text != "") && press)
                 {
                     press = false;
                     id--;
-                    text_chang(id);
+                    ShowSearchResult(id);
                 }
             }
             catch (Exception ex)
@@ -358,7 +358,7 @@ namespace recrruit2.Operator
         {
             try
             {
-                // Cleared before searching; text_chang sets it once a result is on screen, so a
+                // Cleared before searching; ShowSearchResult sets it once a result is on screen, so a
                 // search that finds nothing leaves the arrows on the table. The position starts
                 // again at result 1.
                 press = false;
@@ -421,7 +421,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -459,7 +459,7 @@ namespace recrruit2.Operator
                         if (newSearch_list.Count > 0)
                         {
                             MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                            text_chang();
+                            ShowSearchResult();
                         }
                         else
                         {
@@ -494,7 +494,7 @@ namespace recrruit2.Operator
                         if (newSearch_list.Count > 0)
                         {
                             MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                            text_chang();
+                            ShowSearchResult();
                         }
                         else
                         {
@@ -531,7 +531,7 @@ namespace recrruit2.Operator
                         if (newSearch_list.Count > 0)
                         {
                             MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                            text_chang();
+                            ShowSearchResult();
                         }
                         else
                         {
@@ -583,7 +583,7 @@ namespace recrruit2.Operator
                         if (newSearch_list.Count > 0)
                         {
                             MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                            text_chang();
+                            ShowSearchResult();
                         }
                         else
                         {
@@ -629,7 +629,7 @@ namespace recrruit2.Operator
                         if (newSearch_list.Count > 0)
                         {
                             MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                            text_chang();
+                            ShowSearchResult();
                         }
                         else
                         {
@@ -672,7 +672,7 @@ namespace recrruit2.Operator
                         if (newSearch_list.Count > 0)
                         {
                             MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                            text_chang();
+                            ShowSearchResult();
                         }
                         else
                         {
@@ -717,7 +717,7 @@ namespace recrruit2.Operator
                         if (newSearch_list.Count > 0)
                         {
                             MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                            text_chang();
+                            ShowSearchResult();
                         }
                         else
                         {
@@ -789,7 +789,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -851,7 +851,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -913,7 +913,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -974,7 +974,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1022,7 +1022,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1068,7 +1068,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1114,7 +1114,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1159,7 +1159,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1207,7 +1207,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1253,7 +1253,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1299,7 +1299,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1344,7 +1344,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1392,7 +1392,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1438,7 +1438,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1482,7 +1482,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
@@ -1527,7 +1527,7 @@ namespace recrruit2.Operator
                             if (newSearch_list.Count > 0)
                             {
                                 MessageBox.Show(string.Format("Найдены {0} запись(ей)", newSearch_list.Count));
-                                text_chang();
+                                ShowSearchResult();
                             }
                             else
                             {
