@@ -147,11 +147,11 @@ namespace recrruit2.Admin
                         }
                         db.CloseConnection();
 
-                        military_offices military_null_pointer_officess = new military_offices();
-                        military_null_pointer_officess.Military_officesList = list_military_office;
+                        military_offices list_military_offices = new military_offices();
+                        list_military_offices.Military_officesList = list_military_office;
                         XmlSerializer formatter_2 = new XmlSerializer(typeof(military_offices));
                         System.IO.TextWriter writer_2 = new System.IO.StreamWriter("Military_office.xml");
-                        formatter_2.Serialize(writer_2, military_null_pointer_officess);
+                        formatter_2.Serialize(writer_2, list_military_offices);
                         writer_2.Close();
 
                         MessageBox.Show("Данные успешно загружены в xml");
@@ -196,11 +196,11 @@ namespace recrruit2.Admin
                         }
                         db.CloseConnection();
 
-                        Recruits recruit = new Recruits();
-                        recruit.RecruitsList = list_recruit;
+                        Recruits list_recruits = new Recruits();
+                        list_recruits.RecruitsList = list_recruit;
                         XmlSerializer formatter_3 = new XmlSerializer(typeof(Recruits));
                         System.IO.TextWriter writer_3 = new System.IO.StreamWriter("Recruits.xml");
-                        formatter_3.Serialize(writer_3, recruit);
+                        formatter_3.Serialize(writer_3, list_recruits);
                         writer_3.Close();
 
                         MessageBox.Show("Данные успешно загружены в xml");
@@ -232,11 +232,11 @@ namespace recrruit2.Admin
                         }
                         db.CloseConnection();
 
-                        Relativess relative_summons = new Relativess();
-                        relative_summons.RelativessList = list_relative;
+                        Relativess list_relatives = new Relativess();
+                        list_relatives.RelativessList = list_relative;
                         XmlSerializer formatter_4 = new XmlSerializer(typeof(Relativess));
                         System.IO.TextWriter writer_4 = new System.IO.StreamWriter("Relatives.xml");
-                        formatter_4.Serialize(writer_4, relative_summons);
+                        formatter_4.Serialize(writer_4, list_relatives);
                         writer_4.Close();
 
                         MessageBox.Show("Данные успешно загружены в xml");
@@ -265,11 +265,11 @@ namespace recrruit2.Admin
                         }
                         db.CloseConnection();
 
-                        Summons null_pointer_summon = new Summons();
-                        null_pointer_summon.SummonsList = list_summon;
+                        Summons list_summons = new Summons();
+                        list_summons.SummonsList = list_summon;
                         XmlSerializer formatter_5 = new XmlSerializer(typeof(Summons));
                         System.IO.TextWriter writer_5 = new System.IO.StreamWriter("Summons.xml");
-                        formatter_5.Serialize(writer_5, null_pointer_summon);
+                        formatter_5.Serialize(writer_5, list_summons);
                         writer_5.Close();
 
                         MessageBox.Show("Данные успешно загружены в xml");
