@@ -389,8 +389,8 @@ namespace recrruit2.Admin
 
                     relatives.Items.AddRange(list.ToArray());
                     dataGridView1.Columns.Add(relatives);
-                    DataGridViewComboBoxColumn relatives_require = new DataGridViewComboBoxColumn();
-                    relatives_require.HeaderText = "Результаты мед. комисии";
+                    DataGridViewComboBoxColumn med_exams = new DataGridViewComboBoxColumn();
+                    med_exams.HeaderText = "Результаты мед. комисии";
                     list = new System.Collections.ArrayList();
                     dt = data("SELECT * FROM Med_exam");
 
@@ -399,10 +399,10 @@ namespace recrruit2.Admin
                         list.Add(row["id"].ToString());
                     }
 
-                    relatives_require.Items.AddRange(list.ToArray());
-                    dataGridView1.Columns.Add(relatives_require);
-                    DataGridViewComboBoxColumn relatives_summon = new DataGridViewComboBoxColumn();
-                    relatives_summon.HeaderText = "Повестка(id)";
+                    med_exams.Items.AddRange(list.ToArray());
+                    dataGridView1.Columns.Add(med_exams);
+                    DataGridViewComboBoxColumn summons = new DataGridViewComboBoxColumn();
+                    summons.HeaderText = "Повестка(id)";
                     list = new System.Collections.ArrayList();
                     dt = data("SELECT * FROM Summons");
 
@@ -411,10 +411,10 @@ namespace recrruit2.Admin
                         list.Add(row["id"].ToString());
                     }
 
-                    relatives_summon.Items.AddRange(list.ToArray());
-                    dataGridView1.Columns.Add(relatives_summon);
-                    DataGridViewComboBoxColumn relatives_military = new DataGridViewComboBoxColumn();
-                    relatives_military.HeaderText = "Номер военкомата(id)";
+                    summons.Items.AddRange(list.ToArray());
+                    dataGridView1.Columns.Add(summons);
+                    DataGridViewComboBoxColumn military_offices = new DataGridViewComboBoxColumn();
+                    military_offices.HeaderText = "Номер военкомата(id)";
                     list = new System.Collections.ArrayList();
                     dt = data("SELECT * FROM military_office");
 
@@ -423,12 +423,12 @@ namespace recrruit2.Admin
                         list.Add(row["id"].ToString());
                     }
 
-                    relatives_military.Items.AddRange(list.ToArray());
-                    dataGridView1.Columns.Add(relatives_military);
+                    military_offices.Items.AddRange(list.ToArray());
+                    dataGridView1.Columns.Add(military_offices);
                     // This column also lists Summons ids, not dates. It is paired with the
                     // date_appear_summons value from the reader.
-                    DataGridViewComboBoxColumn relatives_date_summons = new DataGridViewComboBoxColumn();
-                    relatives_date_summons.HeaderText = "Дата явки по повестки";
+                    DataGridViewComboBoxColumn date_summons = new DataGridViewComboBoxColumn();
+                    date_summons.HeaderText = "Дата явки по повестки";
                     list = new System.Collections.ArrayList();
                     dt = data("SELECT * FROM Summons");
 
@@ -437,8 +437,8 @@ namespace recrruit2.Admin
                         list.Add(row["id"].ToString());
                     }
 
-                    relatives_date_summons.Items.AddRange(list.ToArray());
-                    dataGridView1.Columns.Add(relatives_date_summons);
+                    date_summons.Items.AddRange(list.ToArray());
+                    dataGridView1.Columns.Add(date_summons);
                     // Combo cells cannot take values through the binding, so they are set by hand
                     // from a fresh read of Recruits.
                     MySqlCommand query = new MySqlCommand("SELECT * FROM Recruits", db.GetConnection());
@@ -816,12 +816,12 @@ namespace recrruit2.Admin
                             case 0:
                                 DateTime date = new DateTime();
                                 checkedListBox1.Items.Clear();
-                                MySqlCommand query_honor = new MySqlCommand("SELECT Date_medexam FROM Med_exam", db.GetConnection());
-                                MySqlDataReader reader_honor = query_honor.ExecuteReader();
-                                while (reader_honor.Read())
+                                MySqlCommand query_med_a = new MySqlCommand("SELECT Date_medexam FROM Med_exam", db.GetConnection());
+                                MySqlDataReader reader_med_a = query_med_a.ExecuteReader();
+                                while (reader_med_a.Read())
                                 {
                                     
-                                    date = Convert.ToDateTime(reader_honor[0]);
+                                    date = Convert.ToDateTime(reader_med_a[0]);
 
                                     int index = checkedListBox1.FindStringExact(date.Date.ToString("yyyy-MM-dd"));
 
@@ -835,43 +835,43 @@ namespace recrruit2.Admin
                                 break;
                             case 1:
                                 checkedListBox1.Items.Clear();
-                                MySqlCommand query_honor_b = new MySqlCommand("SELECT LastNameInitials FROM Med_exam", db.GetConnection());
-                                MySqlDataReader reader_honor_b = query_honor_b.ExecuteReader();
-                                while (reader_honor_b.Read())
+                                MySqlCommand query_med_b = new MySqlCommand("SELECT LastNameInitials FROM Med_exam", db.GetConnection());
+                                MySqlDataReader reader_med_b = query_med_b.ExecuteReader();
+                                while (reader_med_b.Read())
                                 {
                                     
-                                    int index = checkedListBox1.FindStringExact(reader_honor_b.GetString(0));
+                                    int index = checkedListBox1.FindStringExact(reader_med_b.GetString(0));
 
                                     if (index == -1)
-                                        checkedListBox1.Items.Add(reader_honor_b.GetString(0));
+                                        checkedListBox1.Items.Add(reader_med_b.GetString(0));
                                 }
                                 db.CloseConnection();
                                 break;
                             case 2:
                                 checkedListBox1.Items.Clear();
-                                MySqlCommand query_honor_c = new MySqlCommand("SELECT Diagnosis FROM Med_exam", db.GetConnection());
-                                MySqlDataReader reader_honor_c = query_honor_c.ExecuteReader();
-                                while (reader_honor_c.Read())
+                                MySqlCommand query_med_c = new MySqlCommand("SELECT Diagnosis FROM Med_exam", db.GetConnection());
+                                MySqlDataReader reader_med_c = query_med_c.ExecuteReader();
+                                while (reader_med_c.Read())
                                 {
 
-                                    int index = checkedListBox1.FindStringExact(reader_honor_c.GetString(0));
+                                    int index = checkedListBox1.FindStringExact(reader_med_c.GetString(0));
 
                                     if (index == -1)
-                                        checkedListBox1.Items.Add(reader_honor_c.GetString(0));
+                                        checkedListBox1.Items.Add(reader_med_c.GetString(0));
                                 }
                                 db.CloseConnection();
                                 break;
                             case 3:
                                 checkedListBox1.Items.Clear();
-                                MySqlCommand query_honor_d = new MySqlCommand("SELECT Conclusion FROM Med_exam", db.GetConnection());
-                                MySqlDataReader reader_honor_d = query_honor_d.ExecuteReader();
-                                while (reader_honor_d.Read())
+                                MySqlCommand query_med_d = new MySqlCommand("SELECT Conclusion FROM Med_exam", db.GetConnection());
+                                MySqlDataReader reader_med_d = query_med_d.ExecuteReader();
+                                while (reader_med_d.Read())
                                 {
 
-                                    int index = checkedListBox1.FindStringExact(reader_honor_d.GetString(0));
+                                    int index = checkedListBox1.FindStringExact(reader_med_d.GetString(0));
 
                                     if (index == -1)
-                                        checkedListBox1.Items.Add(reader_honor_d.GetString(0));
+                                        checkedListBox1.Items.Add(reader_med_d.GetString(0));
                                 }
                                 db.CloseConnection();
                                 break;
