@@ -274,7 +274,7 @@ namespace recrruit2.Admin
                 //Медицинская комиссия
                 int md = 0;
                 //Повестка
-                string some = "";
+                string fio = "";
                 // md and mill stay 0 when no recruit row is found; the following lookups then
                 // search for id 0 and the matching fields stay empty.
                 int mill = 0;
@@ -288,7 +288,7 @@ namespace recrruit2.Admin
                     // Column 17 holds the medical exam id and column 19 the military office id;
                     // GetInt32 throws on NULL, which skips every field below.
                     md = myReader.GetInt32(17);
-                    some = myReader.GetString(2) + " " + myReader.GetString(1) + " " + myReader.GetString(3);
+                    fio = myReader.GetString(2) + " " + myReader.GetString(1) + " " + myReader.GetString(3);
                     mill = myReader.GetInt32(19);
                 }
                 db.CloseConnection();
@@ -336,7 +336,7 @@ namespace recrruit2.Admin
                     // when there is no summons.
                     dates = Convert.ToDateTime(myReader[2]);
                     //Срочник
-                    gfx.DrawString(some ?? "", font, XBrushes.Black, 144, 507);
+                    gfx.DrawString(fio ?? "", font, XBrushes.Black, 144, 507);
                     //Вызывной пункт
                     gfx.DrawString(myReader[3].ToString(), font, XBrushes.Black, 112, 530);
                 }
