@@ -22,8 +22,7 @@ namespace recrruit2
             // The stream stays open for the returned Image; GDI+ may need it while the image is in
             // use.
             MemoryStream ms = new MemoryStream(byteArrayIn);
-            Image returnImage = Image.FromStream(ms);
-            return returnImage;
+            return Image.FromStream(ms);
         }
         public byte[] ObjectToByteArray(Object obj)
         {

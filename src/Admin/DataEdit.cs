@@ -152,13 +152,11 @@ namespace recrruit2.Admin
             MySqlCommand query = new MySqlCommand(request, db.GetConnection());
             MySqlDataAdapter adapter = new MySqlDataAdapter();
             DataSet dataSet = new DataSet();
-            DataTable dataTable = new DataTable();
 
             adapter.SelectCommand = query;
             adapter.Fill(dataSet);
 
-            dataTable = dataSet.Tables[0];
-            return dataTable;
+            return dataSet.Tables[0];
         }
 
         private void AddParameters(MySqlCommand query, params object[] values)
