@@ -89,6 +89,6 @@ CREATE TABLE Staff (
     Millitary_Office INT NOT NULL DEFAULT 0
 );
 
--- E-mail and password are stored as Encruption.hashString stores them: SHA-256 hex.
+-- E-mail and password are stored as Encryption.hashString stores them: SHA-256 hex.
 INSERT INTO Users(Email, Password, Name, Surname, Patronymic, Country, Gender, Date_born, Is_Admin)
 VALUES (SHA2('admin@recrruit2.local', 256), SHA2('admin', 256), 'Администратор', '', '', 0, 0, '2000-01-01', 1);
